@@ -1,0 +1,4 @@
+namespace Agilent.CYVOTOR.FoxScript
+{
+    public enum Visibility {PUBLIC, PRIVATE}
+}

@@ -1,0 +1,116 @@
+/*
+ * Encodes a byte array as base 64 text with the standard alphabet, with optional CRLF line breaks.
+ * GetBase64StringLen predicts the exact output length so the StringBuilder is sized once.
+ * ToBase64String then turns each 3-byte group into four table characters and pads the final short
+ * group.
+ */
+using System;
+using System.Text;
+
+namespace Agilent.CYVOTOR.Utility.Serialization
+{
+  // Summary:
+  //     Encodes byte arrays as base 64 text.
+  internal static class Base64
+  {
+    private const int LineFeedBreak = 76;
+    /// <summary>
+    /// Index 64 holds the padding character that fills short final groups.
+    /// </summary>
+    private const string base64Table = "ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz0123456789+/=";
+    /// Summary:
+    ///     Converts an 8-bit unsigned integer array to its equivalent String representation
+    ///     encoded with base 64 digits.
+    ///
+    /// Parameters:
+    ///   inArray:
+    ///     An array of 8-bit unsigned integers.
+    public static string ToBase64String(byte[] inArray, Base64FormattingOptions options)
+    {
+      if (inArray == null)
+      {
+        throw new ArgumentNullException("inArray");
+      }
+      int inBufLen = inArray.Length;
+      int base64StringLen = GetBase64StringLen(inBufLen, options);
+      StringBuilder stringBuilder = new StringBuilder(base64StringLen);
+      // flag is set when InsertLineBreaks is requested. num counts the characters written since
+      // the last break.
+      bool flag = (options & Base64FormattingOptions.InsertLineBreaks) == Base64FormattingOptions.InsertLineBreaks;
+      int num = 0;
+      // Each pass uses up to three bytes and always emits four characters. For example, 0x4D 0x61
+      // takes the two-byte branch: 0x4D >> 2 = 19 gives T, (0x4D << 4 & 63) | (0x61 >> 4) = 16 | 6
+      // = 22 gives W, and 0x61 << 2 & 63 = 4 gives E. One pad follows, giving TWE=.
+      for (int i = 0; i < inBufLen; i += 3)
+      {
+        int num2 = inBufLen - i;
+        if (num2 >= 3)
+        {
+          stringBuilder.Append(base64Table[(int)(inArray[i] >> 2 & 63)]);
+          stringBuilder.Append(base64Table[(int)(inArray[i] << 4 & 63 | inArray[i + 1] >> 4 & 63)]);
+          stringBuilder.Append(base64Table[(int)(inArray[i + 1] << 2 & 63 | inArray[i + 2] >> 6 & 63)]);
+          stringBuilder.Append(base64Table[(int)(inArray[i + 2] & 63)]);
+          num += 4;
+          // A break follows every 76 characters, which is 57 input bytes. It is added only when
+          // more than these three bytes remained, so the text never ends with a break.
+          if (flag && num % 76 == 0 && num2 > 3)
+          {
+            stringBuilder.Append('\r');
+            stringBuilder.Append('\n');
+            num = 0;
+          }
+        }
+        else if (num2 == 2)
+        {
+          stringBuilder.Append(base64Table[(int)(inArray[i] >> 2 & 63)]);
+          stringBuilder.Append(base64Table[(int)(inArray[i] << 4 & 63 | inArray[i + 1] >> 4 & 63)]);
+          stringBuilder.Append(base64Table[(int)(inArray[i + 1] << 2 & 63)]);
+          stringBuilder.Append(base64Table[64]);
+        }
+        else if (num2 == 1)
+        {
+          stringBuilder.Append(base64Table[(int)(inArray[i] >> 2 & 63)]);
+          stringBuilder.Append(base64Table[(int)(inArray[i] << 4 & 63)]);
+          stringBuilder.Append(base64Table[64]);
+          stringBuilder.Append(base64Table[64]);
+        }
+      }
+      return stringBuilder.ToString();
+    }
+
+    private static int GetBase64StringLen(int inBufLen, Base64FormattingOptions options)
+    {
+      // Counts three-byte groups, rounding a partial group up, at four characters per group. Empty
+      // input gives 0.
+      int num = inBufLen / 3;
+      int num2;
+      if (inBufLen % 3 == 0)
+      {
+        num2 = 0;
+      }
+      else
+      {
+        num2 = 1;
+      }
+      int num3 = (num + num2) * 4;
+      int result = num3;
+      if (result == 0)
+      {
+        return 0;
+      }
+      if ((options & Base64FormattingOptions.InsertLineBreaks) == Base64FormattingOptions.InsertLineBreaks)
+      {
+        // Allows one CRLF per full 76-character line, except after the last line. 57 bytes give 76
+        // characters and no break. 58 bytes give 80 characters plus 2, which is 82 and matches
+        // what ToBase64String writes.
+        int num4 = num3 / 76;
+        if (num3 % 76 == 0)
+        {
+          num4--;
+        }
+        result += num4 * 2;
+      }
+      return result;
+    }
+  }
+}
