@@ -178,6 +178,47 @@ namespace Dratalin.HMI
 
         protected override void OnPaint(PaintEventArgs e)
         {
+            Rectangle rc = this.ClientRectangle;
+            if (m_bitmap == null || m_bitmap.Size != rc.Size)
+            {
+                if (m_bitmap != null)
+                    m_bitmap.Dispose();
+                m_bitmap = new Bitmap(rc.Width, rc.Height);
+                m_init = false;
+            }
+            m_paintBuffer = new PaintBuffer(e, rc, m_bitmap);
+            Graphics g = m_paintBuffer.Graphics;
+            bool full = m_repaint || !m_init;
+
+            if (full)
+            {
+                GradientHelper.FillGradientRectangle(g, rc, BackColor, m_BackgroundGradientColor, m_BackgroundGradient, Site);
+                GraphicsHelper.DrawBorder(g, rc, m_BorderStyle, m_BorderColor, m_BorderShadowColor, m_BorderSize);
+            }
+            else if (m_displayValue.Visible)
+            {
+                // Clear the previous value text before the new one is drawn.
+                using (SolidBrush b = new SolidBrush(BackColor))
+                    g.FillRectangle(b, m_displayValue.Rectangle);
+            }
+            if (m_caption.Visible)
+            {
+                Rectangle captionRect = CalculateCaptionRectangle(g, rc);
+                if (full)
+                    m_caption.Draw(g, captionRect);
+                rc.Height -= captionRect.Height;
+                if (m_caption.Placement == CaptionPlacement.Top)
+                    rc.Y += captionRect.Height;
+            }
+
+            m_MeterRectangle = rc;
+            DrawMeter(g, rc);
+            if (m_displayValue.Visible)
+                DrawDisplayValue(g, string.Empty, rc);
+
+            m_init = true;
+            m_repaint = true;
+            m_paintBuffer.Flush(false);
         }
 
         #endregion

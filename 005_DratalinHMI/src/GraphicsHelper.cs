@@ -68,5 +68,23 @@ namespace Dratalin.HMI {
 			float x = rect.X + (rect.Width - g.MeasureString(str, font).Width) / 2; 
 			g.DrawString(str, font, brush, x, rect.Y);
 		}
+
+		public static void DrawBorder(Graphics g, Rectangle rc, System.Windows.Forms.BorderStyle style, Color color, Color shadowColor, short size) {
+			if (style == System.Windows.Forms.BorderStyle.None || size <= 0) {
+				return;
+			}
+			rc.Inflate(-size / 2, -size / 2);
+			rc.Width -= 1;
+			rc.Height -= 1;
+			using (Pen p = new Pen(color, size)) {
+				g.DrawRectangle(p, rc);
+			}
+			if (style == System.Windows.Forms.BorderStyle.Fixed3D) {
+				using (Pen p = new Pen(shadowColor, size)) {
+					g.DrawLine(p, rc.Right, rc.Top, rc.Right, rc.Bottom);
+					g.DrawLine(p, rc.Left, rc.Bottom, rc.Right, rc.Bottom);
+				}
+			}
+		}
 	}
 }

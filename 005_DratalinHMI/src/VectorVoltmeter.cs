@@ -162,10 +162,30 @@ namespace Dratalin.HMI
 		protected bool m_sizeInit;
 
 		/// <summary>
-		/// Overridden to suppress the default painting; the control paints nothing here.
+		/// Paints the background, border, caption and value into a buffer, then raises Paint
+		/// on the buffer so that the client draws the meter face and outputs.
 		/// </summary>
 		/// <param name="e">Information about the event.</param>
 		protected override void OnPaint( PaintEventArgs e ) {
+			Rectangle rc = ClientRectangle;
+			m_paintBuffer = new PaintBuffer(e, rc);
+			Graphics g = m_paintBuffer.Graphics;
+			GradientHelper.FillGradientRectangle(g, rc, BackColor, m_BackgroundGradientColor, m_BackgroundGradient, Site);
+			GraphicsHelper.DrawBorder(g, rc, m_BorderStyle, m_BorderColor, m_BorderShadowColor, m_BorderSize);
+			if(m_caption.Visible) {
+				int captionHeight = (int)GraphicsHelper.GetLabelSize(g, m_caption.Text, m_caption.Font).Height + 2;
+				int captionY = (m_caption.Placement == CaptionPlacement.Top) ? rc.Y + 1 : rc.Bottom - captionHeight - 1;
+				m_caption.Draw(g, new Rectangle(rc.X, captionY, rc.Width, captionHeight));
+			}
+			m_MeterRectangle = rc;
+			if(m_displayValue.Visible) {
+				int x = 0, y = 0;
+				FindRectangleBoxCoordinate(rc, m_displayValueAlign, ref x, ref y);
+				m_displayValue.Rectangle = new Rectangle(x, y, rc.Width / 3, rc.Height / 3);
+				m_displayValue.Draw(g, m_displayValue.Rectangle, GetDisplayValue(m_internalValue, m_displayValue.Precision));
+			}
+			base.OnPaint(new PaintEventArgs(g, e.ClipRectangle));
+			m_paintBuffer.Flush();
 		}
 
 		/// <summary>

@@ -661,7 +661,7 @@ namespace StartupShell
         {
             int retval = 0;
 
-            string fontFolder = @"\Temp\Fonts";
+            string fontFolder = Path.Combine(FileSystem.TempPath, "Fonts");
             System.IO.Directory.CreateDirectory(fontFolder);
 
             foreach (string font in m_Fonts)
@@ -698,7 +698,7 @@ namespace StartupShell
 
             foreach (string font in m_Fonts)
             {
-                string fullPath = Path.Combine(@"\Temp\Fonts", font);
+                string fullPath = Path.Combine(Path.Combine(FileSystem.TempPath, "Fonts"), font);
 
                 bool rem = MagellanShell.RemoveFontResource(fullPath) != 0;
 

@@ -16,6 +16,15 @@ namespace Agilent.FieldFox.Utility
 {
     public class FileSystem
     {
+        /// <summary>
+        /// The instrument's paths are written with '\'; on a host whose separator differs they
+        /// take its separator.
+        /// </summary>
+        private static String Native(String path)
+        {
+            return path.Replace('\\', Path.DirectorySeparatorChar);
+        }
+
         public static String EXEPath
         {
             get
@@ -64,7 +73,7 @@ namespace Agilent.FieldFox.Utility
         /// The root that the default paths are built under; InitPaths replaces it with the root it
         /// is given.
         /// </summary>
-        private static String s_Root = @"\";
+        private static String s_Root = Native(@"\");
 
         /// <summary>
         /// Set only at the end of a full InitPaths run. If anything throws earlier it stays false,
@@ -83,6 +92,7 @@ namespace Agilent.FieldFox.Utility
             {
                 root = s_Root;
             }
+            root = Native(root);
             // A repeat call with the root already in use returns at once; a different root
             // rebuilds every path and the alias table.
             if(root == s_Root && s_Initialized)
@@ -95,7 +105,7 @@ namespace Agilent.FieldFox.Utility
             s_TempPath = Path.Combine(root, "Temp");
 
             s_SystemPath = Path.Combine(root, "Agilent");
-            s_System2Path = Path.Combine(root, "UserData\\Agilent");
+            s_System2Path = Path.Combine(root, Native("UserData\\Agilent"));
 
             s_UserDataPath = Path.Combine(root, "UserData");
             s_OldUserDataVol = Path.Combine(root, "UserData");
@@ -150,8 +160,8 @@ namespace Agilent.FieldFox.Utility
             s_ExePath = Path.GetDirectoryName(fullPath);
 
 
-            s_CablesPath = Path.Combine(s_SystemPath, @"Magellan\Cables\");
-            s_AntennaFilesPath = Path.Combine(s_SystemPath, @"Magellan\Antenna\");
+            s_CablesPath = Path.Combine(s_SystemPath, Native(@"Magellan\Cables\"));
+            s_AntennaFilesPath = Path.Combine(s_SystemPath, Native(@"Magellan\Antenna\"));
             s_KeywordsPath = Path.Combine(s_UserDataPath, "Keywords");
 
             // Up to four font folders, SD card first and System last. With no Primary key and root
@@ -234,7 +244,7 @@ namespace Agilent.FieldFox.Utility
   
             s_KeywordsFile = Path.Combine(s_KeywordsPath, "myKeyWords.XML");
 
-            s_LicensesPath = Path.Combine(s_FactoryDataPath, @"Licenses\System\Licensing\Store");
+            s_LicensesPath = Path.Combine(s_FactoryDataPath, Native(@"Licenses\System\Licensing\Store"));
 
             s_Initialized = true;
         }
@@ -284,7 +294,7 @@ namespace Agilent.FieldFox.Utility
             {
                 if(path.StartsWith(s, System.StringComparison.OrdinalIgnoreCase))
                 {
-                    return path.Replace(s, s_PathDictionary[s]);
+                    return Native(path.Replace(s, s_PathDictionary[s]));
                 }
             }
             return path;
@@ -301,7 +311,7 @@ namespace Agilent.FieldFox.Utility
             {
                  s = s.Replace(r, s_PathDictionary[r]);
             }
-            return s;
+            return s == path ? s : Native(s);
         }
 
         /// <summary>

@@ -907,6 +907,39 @@ namespace Agilent.FieldFox.Utility.ExtUsbControl
             return ListAttachedDevices(ref DevList, FT_OPEN_BY_SERIAL_NUMBER);
         }
 
+        /// <summary>
+        /// get the list of all devices attached to the FTDI driver, opened or not
+        /// </summary>
+        /// <param name="DevList">gets each device's serial number or description, as info says</param>
+        /// <param name="info">FT_OPEN_BY_SERIAL_NUMBER or FT_OPEN_BY_DESCRIPTION</param>
+        /// <returns></returns>
+        public unsafe static FT_STATUS ListAttachedDevices(ref ArrayList DevList, uint info)
+        {
+            UInt32 devNum = 0;
+            FT_STATUS ftStatus = FT_CreateDeviceInfoList(ref devNum);
+            if (ftStatus != FT_STATUS.FT_OK || devNum == 0)
+            {
+                return ftStatus;
+            }
+            _ft_device_list_info_node[] nodes = new _ft_device_list_info_node[devNum];
+            fixed (_ft_device_list_info_node* list = nodes)
+            {
+                ftStatus = FT_GetDeviceInfoList(list, ref devNum);
+                for (int i = 0; ftStatus == FT_STATUS.FT_OK && i < devNum; i++)
+                {
+                    byte* text = info == FT_OPEN_BY_DESCRIPTION ? list[i].Description : list[i].SerialNumber;
+                    int size = info == FT_OPEN_BY_DESCRIPTION ? DescriptionFieldSize : SerialNumberFieldSize;
+                    int len = 0;
+                    while (len < size && text[len] != 0)
+                    {
+                        len++;
+                    }
+                    DevList.Add(new string((sbyte*)text, 0, len, Encoding.UTF8));
+                }
+            }
+            return ftStatus;
+        }
+
         public static FT_STATUS ListAttachedIntDevices(ref ArrayList DevList)
         {
             UInt32 dwListDescFlags = FT_OPEN_BY_SERIAL_NUMBER;
