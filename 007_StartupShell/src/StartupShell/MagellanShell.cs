@@ -433,7 +433,7 @@ namespace StartupShell
                     ProductDescriptor = new string[]{msgs.Substring(msgs.IndexOf(' ') + 1)};
                     break;
                 case "PCPR":
-                    CopyrightInfo = msgs.Substring(msgs.IndexOf(' '));
+                    CopyrightInfo = msgs.Substring(msgs.IndexOf(' ') + 1);
                     break;
                 case "SPLASH":
                     break;
