@@ -19,7 +19,8 @@ namespace Agilent.CYVOTOR.Explorer.Portability
         public AgilentManualResetEvent(bool initialState) 
         {
             m_win32Event = Core.CreateEvent(true, initialState, null);
-            Handle = m_win32Event;
+            // The handle is coredll's: Close releases it, the runtime must not.
+            SafeWaitHandle = new Microsoft.Win32.SafeHandles.SafeWaitHandle(m_win32Event, false);
         }
 
         /// <summary>

@@ -1,9 +1,11 @@
 // Stand-in for the instrument's front panel (FrontPanelObject). The environment variable
 // FRONTPANEL_FILE names a state file "<major>.<minor>[ microchip]"; with no such setting or
 // file there is no panel and the constructor throws. A firmware download (ProgramFirmware,
-// called by the boot loader client) writes the new version back into that file.
+// called by the boot loader client) writes the new version back into that file. Each flash row
+// the boot loader erases or writes (FlashRow) takes FRONTPANEL_ROW_MS milliseconds (default 2).
 using System;
 using System.IO;
+using System.Threading;
 
 namespace Agilent.Cdf.Api.Hardware.FrontPanel
 {
@@ -56,6 +58,21 @@ namespace Agilent.Cdf.Api.Hardware.FrontPanel
         public static bool BootLoaderPresent
         {
             get { return ReadState() != null; }
+        }
+
+        /// <summary>Bytes the boot loader erases or writes at a time.</summary>
+        public const int FlashRowSize = 64;
+
+        /// <summary>Erases (data null) or writes one flash row; false when no panel is there or the row is too long.</summary>
+        public static bool FlashRow(int row, byte[] data)
+        {
+            if (ReadState() == null || (data != null && data.Length > FlashRowSize))
+                return false;
+            int ms;
+            if (!int.TryParse(Environment.GetEnvironmentVariable("FRONTPANEL_ROW_MS"), out ms))
+                ms = 2;
+            Thread.Sleep(ms);
+            return true;
         }
 
         /// <summary>Takes a downloaded image; the panel then reports the given version.</summary>

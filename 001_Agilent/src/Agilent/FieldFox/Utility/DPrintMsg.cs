@@ -98,6 +98,12 @@ namespace Agilent.FieldFox.Utility
 
     public static class SplashScreen
     {
+        public static void AppendLogWindow(string text)
+        {
+            DPrint.SplashScreen("<LOG={0}/>", text);
+            DPrint.SplashScreen("<SHOWLOGWINDOW=1/>");
+        }
+
         public static string Model
         {
             set
