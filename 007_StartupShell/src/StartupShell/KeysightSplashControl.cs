@@ -1280,7 +1280,7 @@ namespace StartupShell
             if (e.KeyValue == 35 || e.KeyValue == 13) //end or enter
                 CurrentDebugLineStart = int.MaxValue;
 
-            if (e.KeyValue == (int)'S' && e.Control)
+            if (e.KeyCode == Keys.S && e.Control) // KeyCode, as Mono's KeyValue keeps the modifiers
             {
                 //save the debug text to a text file in the user storage folder
                 using (StreamWriter sw = new StreamWriter(Path.Combine(Agilent.FieldFox.Utility.FileSystem.UserStoragePath, "SplashLog.txt")))
