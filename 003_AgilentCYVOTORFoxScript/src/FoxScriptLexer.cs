@@ -8,7 +8,7 @@ using System;
 using Antlr.Runtime;
 using IList 		= System.Collections.IList;
 using ArrayList 	= System.Collections.ArrayList;
-using Stack 		= Antlr.Runtime.Collections.StackList;
+using Stack 		= Antlr.Runtime.Misc.ListStack<object>;
 using Agilent.CYVOTOR.FoxScript;
 
 using IDictionary	= System.Collections.IDictionary;
@@ -127,6 +127,7 @@ public class FoxScriptLexer : Lexer {
 
 	private DFA10 dfa10;
 	private DFA24 dfa24;
+	private const int DEFAULT_TOKEN_CHANNEL = TokenChannels.Default, HIDDEN = TokenChannels.Hidden; // names the 3.5 runtime keeps in TokenChannels
 
 	public Interpreter Interp { get; set; } // retro-fitting Antlr with a back-pointer to the IDE interp
 
@@ -2949,6 +2950,26 @@ public class FoxScriptLexer : Lexer {
 		dfa24 = new DFA24(this);
 	}
 
+	// The DFA tables are empty: a decision tries each alternative in turn and takes the one that
+	// matches the most input, the first listed on a tie (so keywords win over ID).
+	private static int LongestAlt(IIntStream input, int alts, Action<int> tryAlt, NoViableAltException none)
+	{
+		int best = 0, bestLength = 0, start = input.Index;
+		for (int alt = 1; alt <= alts; alt++)
+		{
+			int marker = input.Mark();
+			try
+			{
+				tryAlt(alt);
+				if (input.Index - start > bestLength) { best = alt; bestLength = input.Index - start; }
+			}
+			catch (RecognitionException) { }
+			finally { input.Rewind(marker); }
+		}
+		if (best == 0) throw none;
+		return best;
+	}
+
 	private class DFA10 : DFA
 	{
 		private const string DFA10_eotS =
@@ -3008,6 +3029,13 @@ public class FoxScriptLexer : Lexer {
 		public override string Description
 		{
 			get { return "405:1: FLOAT : ( SIGN ( '0' .. '9' )+ '.' ( '0' .. '9' )* ( EXPONENT )? | SIGN '.' ( '0' .. '9' )+ ( EXPONENT )? | SIGN ( '0' .. '9' )+ EXPONENT );"; }
+		}
+
+		int forced;
+		public override int Predict(IIntStream input)
+		{
+			FoxScriptLexer lexer = (FoxScriptLexer)recognizer;
+			return forced > 0 ? forced : LongestAlt(input, 3, alt => { forced = alt; try { lexer.mFLOAT(); } finally { forced = 0; } }, new NoViableAltException(Description, 10, 0, input));
 		}
 
 		public override void Error(NoViableAltException nvae)
@@ -3465,6 +3493,13 @@ public class FoxScriptLexer : Lexer {
 		public override string Description
 		{
 			get { return "1:1: Tokens : ( IF | SWITCH | CASE | BREAK | ELSE | ASSIGN | PRINT | WHILE | FOR | RETURN | DEF | ADD | POW | SUB | MUL | DIV | EQ | GTEQ | LTEQ | NEQ | LT | GT | PI | NLOG | CLASS | PRIVATE | DOT | NEW | DELETE | NULL | FORM | BUTTON | CHECKBOX | COMBOBOX | LABEL | LISTBOX | LISTVIEW | NUMERICUPDOWN | PANEL | PICTUREBOX | PROGRESSBAR | RADIOBUTTON | SPLITTER | TABCONTROL | TEXTBOX | TRACKBAR | TREEVIEW | DATETIME | GRID | FILELIST | STRINGEDIT | GRAPH | METER | NAMEAS | SAMEAS | MODE | MENU | MATH | CAL | COMPLEX | SCREEN | CONTROL | IO | USB | SYS | ARRAY | DICTIONARY | T__97 | T__98 | T__99 | T__100 | T__101 | T__102 | T__103 | T__104 | T__105 | BOOLEAN | ID | INTEGER | INT | FLOAT | COMMENT | WS | STRING | CHAR | HEXNUM | ESC_SEQ | NL );"; }
+		}
+
+		int forced;
+		public override int Predict(IIntStream input)
+		{
+			FoxScriptLexer lexer = (FoxScriptLexer)recognizer;
+			return forced > 0 ? forced : LongestAlt(input, 88, alt => { forced = alt; try { lexer.mTokens(); } finally { forced = 0; } }, new NoViableAltException(Description, 24, 0, input));
 		}
 
 		public override void Error(NoViableAltException nvae)

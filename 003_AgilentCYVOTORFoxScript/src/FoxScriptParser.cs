@@ -3034,6 +3034,13 @@ public class FoxScriptParser : Parser
         this.dfa14 = new DFA14(this);
         this.dfa31 = new DFA31(this);
     }
+
+    // The DFA tables are empty; these decisions look ahead by hand. An ID starts a call
+    // when '(' follows it, or '.' ID '('.
+    private static bool StartsCall(IIntStream input)
+    {
+        return input.LA(2) == 97 || (input.LA(2) == DOT && input.LA(4) == 97);
+    }
     
 
     private class DFA7 : DFA
@@ -3092,6 +3099,11 @@ public class FoxScriptParser : Parser
         public override string Description
         {
             get { return "191:26: (catchBody= slist )?"; }
+        }
+
+        public override int Predict(IIntStream input)
+        {
+            return input.LA(1) == 103 || (input.LA(1) == NL && input.LA(2) == 103) ? 1 : 2;
         }
 
         public override void Error(NoViableAltException nvae)
@@ -3165,6 +3177,22 @@ public class FoxScriptParser : Parser
         public override string Description
         {
             get { return "209:1: statement : ( assign ';' -> assign | call ';' -> call | s= PRINT ( '[' sub= ID ']' )? expr ';' -> ^( PRINT[$s, \"print\"] ( expr )+ ( $sub)? ) | s= IF '(' expr ')' ifBlock= slist ( ( NL )? ELSE el= slist )? -> ^( IF[$s, \"if\"] expr $ifBlock ( $el)? ) | s= SWITCH '(' cond= expr ')' '{' ( NL )* ( CASE '(' cases= expr ')' list= slist ( NL )* )* '}' -> ^( SWITCH[$s, \"switch\"] $cond ( ^( $cases $list) )* ) | s= WHILE '(' expr ')' slist -> ^( WHILE[$s, \"while\"] expr slist ) | s= FOR '(' a= assign ';' b= expr ';' c= assign ')' slist -> ^( FOR[$s, \"for\"] $a $b $c slist ) | s= RETURN expr ';' -> ^( RETURN[$s, \"return\"] expr ) | NL ->);"; }
+        }
+
+        public override int Predict(IIntStream input)
+        {
+            switch (input.LA(1))
+            {
+                case ID: return StartsCall(input) ? 2 : 1;
+                case PRINT: return 3;
+                case IF: return 4;
+                case SWITCH: return 5;
+                case WHILE: return 6;
+                case FOR: return 7;
+                case RETURN: return 8;
+                case NL: return 9;
+            }
+            throw new NoViableAltException(Description, 14, 0, input);
         }
 
         public override void Error(NoViableAltException nvae)
@@ -3243,6 +3271,22 @@ public class FoxScriptParser : Parser
         public override string Description
         {
             get { return "281:1: atom : ( INTEGER | CHAR | FLOAT | BOOLEAN | STRING | HEXNUM | ESC_SEQ | NULL | qid | call | instance | PI | NLOG | '(' expr ')' -> expr );"; }
+        }
+
+        public override int Predict(IIntStream input)
+        {
+            int la = input.LA(1);
+            if (la >= INTEGER && la <= ESC_SEQ) return la - INTEGER + 1;
+            switch (la)
+            {
+                case NULL: return 8;
+                case ID: return StartsCall(input) ? 10 : 9;
+                case NEW: return 11;
+                case PI: return 12;
+                case NLOG: return 13;
+                case 97: return 14;
+            }
+            throw new NoViableAltException(Description, 31, 0, input);
         }
 
         public override void Error(NoViableAltException nvae)

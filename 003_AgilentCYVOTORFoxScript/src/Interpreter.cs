@@ -7,6 +7,7 @@ namespace Agilent.CYVOTOR.FoxScript
     using System.Linq;
     using System.Reflection;
     using Agilent.FieldFox.Utility;
+    using Agilent.CYVOTOR.Utility;
     using Antlr.Runtime;
     using Antlr.Runtime.Tree;
 
@@ -176,7 +177,7 @@ namespace Agilent.CYVOTOR.FoxScript
                     case FoxScriptLexer.BLOCK:
                         block(t);
                         break;
-                    case FoxScriptLexer.ASGNST:
+                    case FoxScriptLexer.ASSIGN:
                         assign(t);
                         break;
                     case FoxScriptLexer.RETURN:
@@ -200,15 +201,15 @@ namespace Agilent.CYVOTOR.FoxScript
                     case FoxScriptLexer.CALL:
                         retval = call(t);
                         break;
-                    case FoxScriptLexer.INSTANCE:
+                    case FoxScriptLexer.NEW:
                         retval = instance(t);
                         break;
-                    case FoxScriptLexer.PLUS:
+                    case FoxScriptLexer.ADD:
                         retval = add(t);
                         break;
                     case FoxScriptLexer.POW:
-                    case FoxScriptLexer.MINUS:
-                    case FoxScriptLexer.MULT:
+                    case FoxScriptLexer.SUB:
+                    case FoxScriptLexer.MUL:
                     case FoxScriptLexer.DIV:
                         retval = op(t);
                         break;
@@ -233,27 +234,22 @@ namespace Agilent.CYVOTOR.FoxScript
                     case FoxScriptLexer.PI:
                         retval = Math.PI;
                         break;
-                    case FoxScriptLexer.E:
+                    case FoxScriptLexer.NLOG:
                         retval = Math.Exp(1);
                         break;
-                    case FoxScriptLexer.INTLIT:
-                    case FoxScriptLexer.DOUBLEINTLIT:
-                    case FoxScriptLexer.NEGINTLIT:
+                    case FoxScriptLexer.INTEGER:
                         retval = int.Parse(t.Text);
                         break;
-                    case FoxScriptLexer.DOUBLELIT:
+                    case FoxScriptLexer.FLOAT:
                         retval = double.Parse(t.Text);
                         break;
-                    case FoxScriptLexer.STRINGLIT:
+                    case FoxScriptLexer.STRING:
                         retval = t.Text.Trim('"');
                         break;
-                    case FoxScriptLexer.RAWSTRINGLIT:
-                        retval = t.Text;
-                        break;
-                    case FoxScriptLexer.ESCSEQ:
+                    case FoxScriptLexer.ESC_SEQ:
                         retval = esc(t);
                         break;
-                    case FoxScriptLexer.BOOLLIT:
+                    case FoxScriptLexer.BOOLEAN:
                         retval = bool.Parse(t.Text);
                         break;
                     case FoxScriptLexer.NULL:
@@ -262,10 +258,10 @@ namespace Agilent.CYVOTOR.FoxScript
                     case FoxScriptLexer.ID:
                         retval = load(t);
                         break;
-                    case FoxScriptLexer.FIELDACCESS:
+                    case FoxScriptLexer.DOT:
                         retval = load(t);
                         break;
-                    case FoxScriptLexer.ARRAYACCESS:
+                    case FoxScriptLexer.ARRAY:
                         retval = arrayaccess(t);
                         break;
                     default:
@@ -450,7 +446,7 @@ namespace Agilent.CYVOTOR.FoxScript
                 foreach (var child in t.Children)
                 {
                     Antlr.Runtime.Tree.BaseTree kid = (Antlr.Runtime.Tree.BaseTree)child;
-                    if (kid.Type == FoxScriptLexer.MEMBER)
+                    if (kid.Type == FoxScriptLexer.FUNC)
                     {
                         m = kid.GetChild(0).Text;
                         break;
@@ -493,7 +489,7 @@ namespace Agilent.CYVOTOR.FoxScript
                 foreach (var child in t.Children) 
                 {
                     Antlr.Runtime.Tree.BaseTree c = (Antlr.Runtime.Tree.BaseTree)child;
-                    if (c.Type == FoxScriptLexer.ACCESS)
+                    if (c.Type == FoxScriptLexer.OBJCALL)
                     {
                         obj.Add(c);
                     }
@@ -523,7 +519,7 @@ namespace Agilent.CYVOTOR.FoxScript
             {
                 foreach (var child in t.Children)
                 {
-                    if (child.Type == FoxScriptLexer.ARGLIST)
+                    if (child.Type == FoxScriptLexer.ARGS)
                     {
                         args = (FoxScriptAST)child;
                         break;
@@ -643,12 +639,12 @@ namespace Agilent.CYVOTOR.FoxScript
             foreach (var child in t.Children)
             {
                 Antlr.Runtime.Tree.BaseTree c = (Antlr.Runtime.Tree.BaseTree)child;
-                if (c.Type == FoxScriptLexer.MEMBER)
+                if (c.Type == FoxScriptLexer.FUNC)
                 {
                     func = c.GetChild(0).Text;
                     break;
                 }
-                else if (c.Type == FoxScriptLexer.ARGLIST)
+                else if (c.Type == FoxScriptLexer.ARGS)
                 {
                     args = (FoxScriptAST)c;
                 }
@@ -1128,11 +1124,11 @@ namespace Agilent.CYVOTOR.FoxScript
             FoxScriptAST expr = (FoxScriptAST)t.GetChild(1);
             object value = exec(expr);
 
-            if (id.Type == FoxScriptLexer.FIELDACCESS)
+            if (id.Type == FoxScriptLexer.DOT)
             {
                 fieldassign(id, value);
             }
-            else if (id.Type == FoxScriptLexer.ARRAYACCESS)
+            else if (id.Type == FoxScriptLexer.ARRAY)
             {
                 arrayassign(id, value);
             }
@@ -1434,13 +1430,13 @@ namespace Agilent.CYVOTOR.FoxScript
         {
             object lhs = exec((FoxScriptAST)t.GetChild(0));
             object rhs = exec((FoxScriptAST)t.GetChild(1));
-            if (lhs is string && rhs is string && t.Type == FoxScriptLexer.PLUS)
+            if (lhs is string && rhs is string && t.Type == FoxScriptLexer.ADD)
             {
                 switch (t.Type)
                 {
-                    case FoxScriptLexer.PLUS: return (lhs.ToString() + rhs.ToString());
-                    case FoxScriptLexer.MINUS:
-                    case FoxScriptLexer.MULT:
+                    case FoxScriptLexer.ADD: return (lhs.ToString() + rhs.ToString());
+                    case FoxScriptLexer.SUB:
+                    case FoxScriptLexer.MUL:
                     case FoxScriptLexer.DIV:
                         throw new Exception("Strings can't be subtracted, multiplied or divided");
                 }
@@ -1468,9 +1464,9 @@ namespace Agilent.CYVOTOR.FoxScript
 
                 switch (t.Type)
                 {
-                    case FoxScriptLexer.PLUS: return dblLhs + dblRhs;
-                    case FoxScriptLexer.MINUS: return dblLhs - dblRhs;
-                    case FoxScriptLexer.MULT: return dblLhs * dblRhs;
+                    case FoxScriptLexer.ADD: return dblLhs + dblRhs;
+                    case FoxScriptLexer.SUB: return dblLhs - dblRhs;
+                    case FoxScriptLexer.MUL: return dblLhs * dblRhs;
                     case FoxScriptLexer.DIV: return dblLhs / dblRhs;
                     case FoxScriptLexer.POW: return Math.Pow(dblLhs, dblRhs);
                 }
@@ -1483,9 +1479,9 @@ namespace Agilent.CYVOTOR.FoxScript
                 double dblRhs = Convert.ToDouble(rhs); // could be int or double
                 switch (t.Type)
                 {
-                    case FoxScriptLexer.PLUS: return dblLhs + dblRhs;
-                    case FoxScriptLexer.MINUS: return dblLhs - dblRhs;
-                    case FoxScriptLexer.MULT: return dblLhs * dblRhs;
+                    case FoxScriptLexer.ADD: return dblLhs + dblRhs;
+                    case FoxScriptLexer.SUB: return dblLhs - dblRhs;
+                    case FoxScriptLexer.MUL: return dblLhs * dblRhs;
                     case FoxScriptLexer.DIV: return dblLhs / dblRhs;
                     case FoxScriptLexer.POW: return Math.Pow(dblLhs, dblRhs);
                 }
@@ -1496,9 +1492,9 @@ namespace Agilent.CYVOTOR.FoxScript
                 int intRhs = (int)rhs;
                 switch (t.Type)
                 {
-                    case FoxScriptLexer.PLUS: return intLhs + intRhs;
-                    case FoxScriptLexer.MINUS: return intLhs - intRhs;
-                    case FoxScriptLexer.MULT: return intLhs * intRhs;
+                    case FoxScriptLexer.ADD: return intLhs + intRhs;
+                    case FoxScriptLexer.SUB: return intLhs - intRhs;
+                    case FoxScriptLexer.MUL: return intLhs * intRhs;
                     case FoxScriptLexer.DIV: return intLhs / intRhs;
                     case FoxScriptLexer.POW: return Math.Pow(intLhs, intRhs);
                 }
@@ -1510,9 +1506,9 @@ namespace Agilent.CYVOTOR.FoxScript
                 Complex cRhs = (Complex)rhs;
                 switch (t.Type)
                 {
-                    case FoxScriptLexer.PLUS: return cLhs + cRhs;
-                    case FoxScriptLexer.MINUS: return cLhs - cRhs;
-                    case FoxScriptLexer.MULT: return cLhs * cRhs;
+                    case FoxScriptLexer.ADD: return cLhs + cRhs;
+                    case FoxScriptLexer.SUB: return cLhs - cRhs;
+                    case FoxScriptLexer.MUL: return cLhs * cRhs;
                     case FoxScriptLexer.DIV: return cLhs / cRhs;
                     case FoxScriptLexer.POW: throw new Exception("Can't raise a complex to a complex power");
                 }
@@ -1540,9 +1536,9 @@ namespace Agilent.CYVOTOR.FoxScript
 
                 switch (t.Type)
                 {
-                    case FoxScriptLexer.PLUS: return c + dbl;
-                    case FoxScriptLexer.MINUS: return c - dbl;
-                    case FoxScriptLexer.MULT: return c * dbl;
+                    case FoxScriptLexer.ADD: return c + dbl;
+                    case FoxScriptLexer.SUB: return c - dbl;
+                    case FoxScriptLexer.MUL: return c * dbl;
                     case FoxScriptLexer.DIV: return c / dbl;
                     case FoxScriptLexer.POW: throw new Exception("Can't raise a complex to a power");
                 }
@@ -1559,7 +1555,7 @@ namespace Agilent.CYVOTOR.FoxScript
         public object load(FoxScriptAST t)
         {
             // Lookup struct or sub-assembly
-            if (t.Type == FoxScriptLexer.FIELDACCESS)
+            if (t.Type == FoxScriptLexer.DOT)
             {
                 return fieldload(t);
             }
@@ -1684,8 +1680,8 @@ namespace Agilent.CYVOTOR.FoxScript
             Type t1 = null;
             if (type.Type == FoxScriptLexer.COMPLEX ||
                 type.Type == FoxScriptLexer.DATETIME ||
-                type.Type == FoxScriptLexer.TIMESPAN ||
-                type.Type == FoxScriptLexer.SUBTRACT ||
+                type.Type == FoxScriptLexer.CONTROL || type.Type == FoxScriptLexer.GUI ||
+                type.Type == FoxScriptLexer.SYSTEM ||
                 type.Type == FoxScriptLexer.ADD)
             {
                 if (HostInterpreter != null)
@@ -1710,7 +1706,7 @@ namespace Agilent.CYVOTOR.FoxScript
             foreach (var node in t.Children)
             {
                 Antlr.Runtime.Tree.BaseTree child = (Antlr.Runtime.Tree.BaseTree)node;
-                if (child.Type == FoxScriptLexer.ARRAYDIM)
+                if (child.Type == FoxScriptLexer.ARRAY)
                 {
                     arrayDimensions += "[";
                     foreach (var dim in child.Children)

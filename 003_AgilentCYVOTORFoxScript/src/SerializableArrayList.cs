@@ -42,7 +42,7 @@ namespace Agilent.CYVOTOR.FoxScript
                     reader.Read();
                     if (elementType == null && typeName.Contains("Complex"))
                     {
-                        elementType = typeof(Agilent.FieldFox.Utility.Complex);
+                        elementType = typeof(Agilent.CYVOTOR.Utility.Complex);
                     }
                     else if (typeName.Contains("String"))
                     {
@@ -98,7 +98,7 @@ namespace Agilent.CYVOTOR.FoxScript
                     else if ((type != typeof(string)) &&
                         (type != typeof(int)) &&
                         (type != typeof(double)) &&
-                        (type != typeof(Agilent.FieldFox.Utility.Complex)) &&
+                        (type != typeof(Agilent.CYVOTOR.Utility.Complex)) &&
                         (type != typeof(bool)))
                     {
                         throw new Exception("Item " + o.ToString() + " is not a Complex, String, Integer, Double or Boolean");
@@ -126,7 +126,7 @@ namespace Agilent.CYVOTOR.FoxScript
                     else if ((type != typeof(string)) &&
                         (type != typeof(int)) &&
                         (type != typeof(double)) &&
-                        (type != typeof(Agilent.FieldFox.Utility.Complex)) &&
+                        (type != typeof(Agilent.CYVOTOR.Utility.Complex)) &&
                         (type != typeof(bool)))
                     {
                         throw new Exception(this[s].ToString() + " is not a Complex, String, Integer, Double or Boolean");

@@ -46,7 +46,7 @@ namespace Agilent.CYVOTOR.FoxScript
                 else if ((type != typeof(string)) && 
                     (type != typeof(int)) && 
                     (type != typeof(double)) && 
-                    (type != typeof(Agilent.FieldFox.Utility.Complex)) && 
+                    (type != typeof(Agilent.CYVOTOR.Utility.Complex)) && 
                     (type != typeof(bool)))
                 {
                     throw new Exception("Item " + o.ToString() + " is not a Complex, String, Integer, Double or Boolean");
@@ -75,7 +75,7 @@ namespace Agilent.CYVOTOR.FoxScript
                     else if ((type != typeof(string)) &&
                         (type != typeof(int)) &&
                         (type != typeof(double)) &&
-                        (type != typeof(Agilent.FieldFox.Utility.Complex)) &&
+                        (type != typeof(Agilent.CYVOTOR.Utility.Complex)) &&
                         (type != typeof(bool)))
                     {
                         throw new Exception(o.ToString() + " is not a Complex, String, Integer, Double or Boolean");
@@ -208,7 +208,7 @@ namespace Agilent.CYVOTOR.FoxScript
 
                     if (elementType == null && typeName.Contains("Complex"))
                     {
-                        elementType = typeof(Agilent.FieldFox.Utility.Complex);
+                        elementType = typeof(Agilent.CYVOTOR.Utility.Complex);
                     }
                     else if (typeName.Contains("String"))
                     {
