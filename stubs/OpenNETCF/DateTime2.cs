@@ -3,7 +3,7 @@
  * SetTimeZoneInformation puts the zone in force as this process's local zone (what DateTime.Now,
  * TimeZoneInfo.Local and, once its cache is dropped, TimeZone.CurrentTimeZone read) and, when
  * OPENNETCF_TIMEZONE names a file, writes it there in the XmlSerializer form. SetSystemTime leaves
- * the host's clock as it is and keeps the difference to it for the process.
+ * the host's clock as it is.
  */
 using System;
 using System.IO;
@@ -14,8 +14,6 @@ namespace OpenNETCF.Win32
 {
     public static class DateTime2
     {
-        static TimeSpan clockOffset;
-
         public static void SetTimeZoneInformation(TimeZoneInformation tzi)
         {
             TimeSpan standard = TimeSpan.FromMinutes(-(tzi.Bias + tzi.StandardBias));
@@ -45,7 +43,6 @@ namespace OpenNETCF.Win32
 
         public static void SetSystemTime(DateTime time)
         {
-            clockOffset = time.ToUniversalTime() - DateTime.UtcNow;
         }
     }
 }
