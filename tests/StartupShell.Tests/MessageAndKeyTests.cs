@@ -102,6 +102,11 @@ namespace StartupShell.Tests
         public void KeysSwitchScrollSaveAndQuit()
         {
             MagellanShell shell = NewProgramShell();
+            string panel = Path.Combine(Path.GetTempPath(), "ss_panel.txt");
+            File.WriteAllText(panel, "2.5");
+            Environment.SetEnvironmentVariable("FRONTPANEL_FILE", panel);
+            shell.Show();
+            Assert.Equal(Screen.PrimaryScreen.Bounds.Location, shell.Location);
             object splash = Field(shell, "m_KeysightSplash");
             for (int i = 0; i < 100; i++) shell.AddDebugLine("line " + i);
             MethodInfo keyDown = splash.GetType().GetMethod("KeysightSplashControl_KeyDown", Hidden);

@@ -178,6 +178,7 @@ namespace StartupShell
             m_ProgressStatus.Visible = false;
 
             Size = originalSize;
+            StartPosition = FormStartPosition.Manual;
             Bounds = Screen.PrimaryScreen.Bounds; // a form on the target fills its screen
 
             m_KeysightSplash = new KeysightSplashControl();
