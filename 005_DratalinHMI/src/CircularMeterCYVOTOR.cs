@@ -257,11 +257,12 @@ namespace Dratalin.HMI
                             }
                             catch
                             {
-                                // Stop at invalid data.
+                                // Stop at invalid data: average what came before it.
+                                size = i;
                                 break;
                             }
                         }
-                        m_value = total / size;
+                        if (size > 0) m_value = total / size;
                     }
                     // Do nothing for an empty array.
                 }
@@ -941,7 +942,7 @@ namespace Dratalin.HMI
 
                 rect.X = (clientRectangle.Width - rect.Width) / 2;
                 int horizOffset = (int)(clientRectangle.Width * ((float)m_horizontalOffset / 100.0F));
-                int vertOffset = (int)(clientRectangle.Width * ((float)m_verticalOffset / 100.0F));
+                int vertOffset = (int)(clientRectangle.Height * ((float)m_verticalOffset / 100.0F));
 
                 rect.Offset(horizOffset, vertOffset);
 
@@ -1160,7 +1161,7 @@ namespace Dratalin.HMI
 
             rect.X = clientRectangle.Left + (clientRectangle.Width - rect.Width) / 2;
             int horizOffset = (int)(clientRectangle.Width * ((float)m_horizontalOffset / 100.0F));
-            int vertOffset = (int)(clientRectangle.Width * ((float)m_verticalOffset / 100.0F));
+            int vertOffset = (int)(clientRectangle.Height * ((float)m_verticalOffset / 100.0F));
 
             rect.Offset(horizOffset, vertOffset + 356);
 
@@ -1313,6 +1314,7 @@ namespace Dratalin.HMI
             sz = g.MeasureString(val, m_displayValue.Font);
             m_displayValue.Rectangle.Height = (int)sz.Height + 2;
             g.DrawRectangle(pDebug, m_displayValue.Rectangle);
+            pDebug.Dispose();
 
         }
 
@@ -1328,7 +1330,7 @@ namespace Dratalin.HMI
             {
                 displayRectangle.X = rc.Left + (2 * (rc.Width / 3));
             }
-            displayRectangle.Y = rc.Top + (4 * (rc.Width / 5));
+            displayRectangle.Y = rc.Top + (4 * (rc.Height / 5));
             displayRectangle.Width = rc.Width / 3;
             displayRectangle.Height = rc.Height / 3;
 

@@ -83,6 +83,7 @@ namespace Dratalin.HMI
 
             m_font = labelFont;
             m_labelPrecision = precision;
+            m_tickLabelColor = Color.Black;
 
             m_defaultLabels = new ArrayList(m_majorTickCount);
             m_customLabels = new ArrayList(m_majorTickCount);
@@ -113,6 +114,7 @@ namespace Dratalin.HMI
 
             m_font = labelFont;
             m_labelPrecision = precision;
+            m_tickLabelColor = Color.Black;
 
             m_defaultLabels = new ArrayList(m_majorTickCount);
             m_customLabels = new ArrayList(m_majorTickCount);
@@ -135,12 +137,20 @@ namespace Dratalin.HMI
             m_startPosition = 7;
             m_stopPosition = 5;
 
+            m_minAngle = 30.0f * m_startPosition - 90.0f;
+            m_maxAngle = 30.0f * m_stopPosition - 90.0f;
+
+            m_range = 360.0f - (float)System.Math.Abs(m_minAngle - m_maxAngle);
+
             m_font = labelFont;
             m_labelPrecision = precision;
+            m_tickLabelColor = Color.Black;
 
             m_defaultLabels = new ArrayList(m_majorTickCount);
             m_customLabels = new ArrayList(m_majorTickCount);
             m_labelFormat = labelFormat;
+
+            this.UpdateLabels();
         }
         #endregion
 

@@ -13,8 +13,8 @@ namespace Dratalin.HMI {
 		}
 		public static SizeF GetLabelSize(Graphics g, string label, Font font) {
 			if (m_fontRatio != 1.0) {
-				Font f = new Font(font.Name, font.Size * m_fontRatio, font.Style);
-				return g.MeasureString(label, f);
+				using (Font f = new Font(font.Name, font.Size * m_fontRatio, font.Style))
+					return g.MeasureString(label, f);
 			} else {
 				return g.MeasureString(label, font);
 			}
@@ -23,8 +23,8 @@ namespace Dratalin.HMI {
 
 		public static void DrawString(Graphics g, string str, Font font, SolidBrush brush, float x, float y) {
 			if (m_fontRatio != 1.0) {
-				Font f = new Font(font.Name, font.Size * m_fontRatio, font.Style);				
-				g.DrawString(str, f, brush, x, y);
+				using (Font f = new Font(font.Name, font.Size * m_fontRatio, font.Style))
+					g.DrawString(str, f, brush, x, y);
 			} else {
 				g.DrawString(str, font, brush, x, y);
 			}
@@ -33,9 +33,10 @@ namespace Dratalin.HMI {
 		
 		public static void DrawStringRight(Graphics g, SolidBrush brush, Rectangle rect, string str, Font font) {
 			if (m_fontRatio != 1.0) {
-				Font f = new Font(font.Name, font.Size * m_fontRatio, font.Style);
-				float x = rect.X + (rect.Width - g.MeasureString(str, f).Width);
-				g.DrawString(str, f, brush, x, rect.Y);
+				using (Font f = new Font(font.Name, font.Size * m_fontRatio, font.Style)) {
+					float x = rect.X + (rect.Width - g.MeasureString(str, f).Width);
+					g.DrawString(str, f, brush, x, rect.Y);
+				}
 			} else {
 				float x = rect.X + (rect.Width - g.MeasureString( str, font).Width);
 				g.DrawString(str, font, brush, x, rect.Y);
@@ -44,9 +45,10 @@ namespace Dratalin.HMI {
 
 		public static void DrawStringCenter(Graphics g, SolidBrush brush, Rectangle rect, string str, Font font) {
 			if (m_fontRatio != 1.0) {
-				Font f = new Font(font.Name, font.Size * m_fontRatio, font.Style);
-				float x = rect.X + (rect.Width - g.MeasureString(str, f).Width) / 2; 
-				g.DrawString(str, f, brush, x, rect.Y);
+				using (Font f = new Font(font.Name, font.Size * m_fontRatio, font.Style)) {
+					float x = rect.X + (rect.Width - g.MeasureString(str, f).Width) / 2; 
+					g.DrawString(str, f, brush, x, rect.Y);
+				}
 			} else {
 				float x = rect.X + (rect.Width - g.MeasureString(str, font).Width) / 2;
 				g.DrawString(str, font, brush, x, rect.Y);

@@ -211,10 +211,12 @@ namespace Dratalin.HMI
 								try {
 									valueAverage = valueAverage + (double)Convert.ChangeType(valueArray.GetValue(aryIdx), TypeCode.Double);
 								} catch {
+									arrayLength = aryIdx;
 									break;
 								}
 							}
-							m_value = valueAverage / (double)arrayLength;
+							if(arrayLength > 0)
+								m_value = valueAverage / (double)arrayLength;
 						}
 					} else {
 						try {
@@ -670,6 +672,7 @@ namespace Dratalin.HMI
 				DrawVVMStrings(g, rect, localVVMTitle[k], xyMargin, gxOffset, DisplayIndicatorFont, textBrush, textVAlign );
 				gxOffset.X = gxOffset.Y = 0;
 			}
+			textVAlign.Dispose();
 		}	// end:: DrawVectorVoltmeterOutputValue
 
 

@@ -148,4 +148,32 @@ public class ControlsTests
             Assert.Equal(expected, found);
         }
     }
+
+    [Theory]
+    [InlineData(5)]
+    [InlineData(6)]
+    [InlineData(7)]
+    public void ScaleFromParametersDrawsTicksAndLabels(int arguments)
+    {
+        Font font = new Font("Arial", 8F);
+        CircularScale scale = arguments == 5 ? new CircularScale(0m, 10m, 9, font, 0)
+            : arguments == 6 ? new CircularScale(0m, 10m, 9, 0, font, 0)
+            : new CircularScale(0m, 10m, 9, 0, font, 0, LabelFormat.Default);
+        using (Bitmap bmp = new Bitmap(300, 300))
+        using (Graphics g = Graphics.FromImage(bmp))
+        {
+            g.Clear(Color.White);
+            scale.Draw(g, 50, new Rectangle(0, 0, 300, 300), Color.Black);
+            // 7 o'clock (120 deg) to 5 o'clock (60 deg): ticks at radius 65, labels "0" and "10" at radius 85.
+            foreach (double deg in new[] { 120.0, 60.0 })
+                foreach (int r in new[] { 65, 85 })
+                {
+                    int cx = 150 + (int)(r * Math.Cos(deg * Math.PI / 180)), cy = 150 + (int)(r * Math.Sin(deg * Math.PI / 180)), ink = 0;
+                    for (int x = cx - 8; x <= cx + 8; x++)
+                        for (int y = cy - 8; y <= cy + 8; y++)
+                            if (bmp.GetPixel(x, y).R < 128) ink++;
+                    Assert.True(ink > 5, "ink at " + deg + " deg, radius " + r);
+                }
+        }
+    }
 }
