@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Collections.Generic;
 using System.Text;
+using System.Globalization;
 
 namespace Agilent.CYVOTOR.Utility
 {
@@ -123,7 +124,7 @@ namespace Agilent.CYVOTOR.Utility
 				{ // Exceeded numbers of data values allowed
 					throw (new Exception(m_dataTags[dataSet].Key + " data has more total floating point values than expected number of " + (points * 3)));
 				}
-				dataInVectorFormat.Add(Double.Parse(tokenIgnoreCaseButProviderIsUS));
+				dataInVectorFormat.Add(Double.Parse(tokenIgnoreCaseButProviderIsUS, CultureInfo.InvariantCulture));
 				datumIndex++;
 			} // before "end"
 			/* By this point, all data have been read in successfully, but they are arranged in vector format. */
@@ -182,8 +183,8 @@ namespace Agilent.CYVOTOR.Utility
 				{
 					break;
 				}
-				Double val1 = Double.Parse(GetToken(streamReader, false));
-				Double val2 = Double.Parse(GetToken(streamReader, false));
+				Double val1 = Double.Parse(GetToken(streamReader, false), CultureInfo.InvariantCulture);
+				Double val2 = Double.Parse(GetToken(streamReader, false), CultureInfo.InvariantCulture);
 				Int32 points = Int32.Parse(GetToken(streamReader, false));
 				m_stimSegs.AddSegment(new Segment(val1, val2, points));
 			}
@@ -209,7 +210,7 @@ namespace Agilent.CYVOTOR.Utility
 				{ // Exceeded numbers of data values allowed
 					throw (new Exception("Stimulus value list has more values than expected number of " + points));
 				}
-				varList[expectedVarIndex] = Double.Parse(tokenIgnoreCaseButProviderIsUS);
+				varList[expectedVarIndex] = Double.Parse(tokenIgnoreCaseButProviderIsUS, CultureInfo.InvariantCulture);
 				expectedVarIndex++;
 			}
 		} // GetArbitraryValuesSegment(StreamReader streamReader, Int32 points)

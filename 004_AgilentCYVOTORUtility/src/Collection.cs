@@ -287,7 +287,7 @@ namespace Agilent.CYVOTOR.Utility
                 throw new ArgumentNullException();
             if (index < 0)
                 throw new ArgumentOutOfRangeException();
-            if (array.Rank > 1 || index >= array.Length || m_list.Count > array.Length - index)
+            if (array.Rank > 1 || index > array.Length || m_list.Count > array.Length - index)
                 throw new ArgumentException();
             Array.Copy(m_list.ToArray(), 0, array, index, m_list.Count);
         }
@@ -377,7 +377,7 @@ namespace Agilent.CYVOTOR.Utility
         /// <param name="value">object</param>
         public virtual void Remove(object value)
         {
-            m_list.Remove(CoerceToType(value));
+            Remove(CoerceToType(value));
         }
 
         /// <summary>

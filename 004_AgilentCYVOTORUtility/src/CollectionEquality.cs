@@ -149,7 +149,7 @@ namespace Agilent.CYVOTOR.Utility
             IEnumerator<T> enum2 = b.GetEnumerator();
             foreach (T t in a)
             {
-                if (!(enum2.MoveNext() && enum2.Current.Equals(t)))
+                if (!(enum2.MoveNext() && object.Equals(enum2.Current, t)))
                 {
                     return false;
                 }
@@ -167,7 +167,7 @@ namespace Agilent.CYVOTOR.Utility
             int hashCode = 0;
             foreach (T obj in coll)
             {
-                hashCode ^= obj.GetHashCode();
+                hashCode ^= obj == null ? 0 : obj.GetHashCode();
             }
             return hashCode;
         }

@@ -40,9 +40,9 @@ namespace Agilent.CYVOTOR.Utility
     /// </summary>
     public new void Enqueue(T item)
     {
-      while (base.Count >= this.Limit)
-        base.Dequeue();
       base.Enqueue(item);
+      while (base.Count > this.Limit)
+        base.Dequeue();
     }
   }
 }

@@ -33,7 +33,7 @@ namespace Agilent.CYVOTOR.Utility
 
         public void AddDeepCopy(T element)
         {
-            if (typeof(T).IsValueType)
+            if (typeof(T).IsValueType || element == null)
             {
                 this.Add(element);
             }

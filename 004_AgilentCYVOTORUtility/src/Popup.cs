@@ -110,6 +110,11 @@ namespace Agilent.CYVOTOR.Utility
                     {
                         components.Dispose();
                     }
+                    m_durationTimer.Dispose();
+                    if (m_animationTimer != null)
+                    {
+                        m_animationTimer.Dispose();
+                    }
                 }
                 base.Dispose(disposing);
             }

@@ -821,6 +821,8 @@ namespace Agilent.CYVOTOR.Utility
                                 break;
                             }
                         }
+                        if (arrayPos == this.NumPoints)
+                            ret = false;
 
                     }
                 }       
@@ -833,6 +835,7 @@ namespace Agilent.CYVOTOR.Utility
                     if (Math.Abs(data.Data[x] - this.Data[x]) > resolution)
                     {
                         exact = false;
+                        ret = false;
                         break;
                     }
 

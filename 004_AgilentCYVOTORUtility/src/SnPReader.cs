@@ -10,6 +10,7 @@ using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using System.IO;
+using System.Globalization;
 
 namespace Agilent.CYVOTOR.Utility
 {
@@ -168,7 +169,7 @@ namespace Agilent.CYVOTOR.Utility
             do
             {
                 line = sr.ReadLine();
-                if ((line != null) && (line.Length > 0))
+                if ((line != null) && (line.Trim().Length > 0))
                 {
                     if (m_sLineComment.IsMatch(line))
                     {
@@ -212,7 +213,7 @@ namespace Agilent.CYVOTOR.Utility
                             }
                             // Scales the frequency to hertz; with a MHZ option line, 2.4 becomes
                             // 2.4e6.
-                            Frequencies.Add((m_Options.FrequencyMultiplier) * Convert.ToDouble(nums[0]));
+                            Frequencies.Add((m_Options.FrequencyMultiplier) * Convert.ToDouble(nums[0], CultureInfo.InvariantCulture));
 
                             Complex cplxData = Complex.Zero;
 
@@ -220,8 +221,8 @@ namespace Agilent.CYVOTOR.Utility
                             // any extra tokens are ignored.
                             for (int i = 0; i < n; i += 2)
                             {
-                                double data0 = Convert.ToDouble(nums[i + 1]);
-                                double data1 = Convert.ToDouble(nums[i + 2]);
+                                double data0 = Convert.ToDouble(nums[i + 1], CultureInfo.InvariantCulture);
+                                double data1 = Convert.ToDouble(nums[i + 2], CultureInfo.InvariantCulture);
 
                                 switch (m_Options.Format)
                                 {
@@ -266,8 +267,8 @@ namespace Agilent.CYVOTOR.Utility
         #region Private methods
 
         /// <summary>
-        /// Tokens are matched without regard to case, and unknown tokens are skipped. Only 'S' is
-        /// recognized as a parameter letter, so any other letter leaves the default 'S'.
+        /// Tokens are matched without regard to case, and unknown tokens are skipped. S, Y, Z, H and
+        /// G are recognized as parameter letters; without one the default 'S' stays.
         /// </summary>
         private SnPOptions ParseOptions(List<string> opts)
         {
@@ -283,7 +284,11 @@ namespace Agilent.CYVOTOR.Utility
                     case "KHZ": 
                     case "MHZ":
                     case "GHZ": retVal.FrequencyUnit = tmpResult; break;
-                    case "S": retVal.Parameter = tmpResult[0]; break;
+                    case "S":
+                    case "Y":
+                    case "Z":
+                    case "H":
+                    case "G": retVal.Parameter = tmpResult[0]; break;
                     case "DB":
                     case "MA":
                     case "RI": retVal.Format = (SnpDataFormat)Enum.Parse(typeof(SnpDataFormat), tmpResult, true); break;
@@ -296,7 +301,7 @@ namespace Agilent.CYVOTOR.Utility
                         {
                             // For "R 75" the resistance becomes 75; a non-numeric token throws
                             // FormatException.
-                            retVal.Resistance = Convert.ToDouble(opts[i+1]);
+                            retVal.Resistance = Convert.ToDouble(opts[i+1], CultureInfo.InvariantCulture);
                             
                         }
                         // increases the index so that the value of resistance

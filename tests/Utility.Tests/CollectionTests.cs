@@ -32,6 +32,18 @@ public class CollectionTests
         list.CopyTo(copy, 2);
         Assert.Equal("B", copy[2]);
         Assert.Throws<ArgumentException>(() => list.CopyTo(copy, 3));
+        ((System.Collections.IList)list).Remove("b");
+        Assert.Empty(list);
+        list.CopyTo(new string[0], 0);
+    }
+
+    [Fact]
+    public void OrderedCompareTakesNulls()
+    {
+        ListWithOrderedCompare<string> list = new ListWithOrderedCompare<string>(new[] { "a", null });
+        Assert.True(list.Equals(new List<string> { "a", null }));
+        Assert.False(list.Equals(new List<string> { null, "a" }));
+        Assert.Equal("a".GetHashCode(), list.GetHashCode());
     }
 
     [Fact]
@@ -52,6 +64,7 @@ public class CollectionTests
         Assert.NotSame(seg, copy[0]);
         Assert.True(seg.Identical(copy[0]));
         Assert.Throws<Exception>(() => new ListWithDeepCopyConstructor<object>(new[] { new object() }));
+        Assert.Null(new ListWithDeepCopyConstructor<Segment>(new Segment[] { null })[0]);
     }
 
     [Fact]

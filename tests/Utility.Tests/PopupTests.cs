@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Agilent.CYVOTOR.Utility;
@@ -43,5 +44,23 @@ public class PopupTests
             Assert.Equal(new System.Drawing.Point(area.Width - popup.Width, area.Height - popup.Height), popup.Location);
         else
             Assert.Equal(new System.Drawing.Point(area.Width / 2 - popup.Width / 2, area.Height / 2 - popup.Height / 2), popup.Location);
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    static WeakReference RunPopup()
+    {
+        Popup popup = new Popup("message", 100, Popup.Mode.Toast);
+        Application.Run(popup);
+        return new WeakReference(popup);
+    }
+
+    [Fact]
+    public void ClosedPopupIsReleased()
+    {
+        WeakReference popup = RunPopup();
+        GC.Collect();
+        GC.WaitForPendingFinalizers();
+        GC.Collect();
+        Assert.False(popup.IsAlive);
     }
 }

@@ -1,6 +1,8 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Text;
+using System.Threading;
 using Agilent.CYVOTOR.Utility;
 using Xunit;
 
@@ -38,6 +40,33 @@ public class ReaderTests
         SnPReader snp = new SnPReader();
         Assert.False(snp.ReadStream(Text("! only a comment\n")));
         Assert.Throws<NullReferenceException>(() => snp.ReadStream(Text("1 2 3\n# HZ\n")));
+    }
+
+    [Fact]
+    public void ReadersTakeDotDecimalsUnderCommaCulture()
+    {
+        CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            SnPReader snp = new SnPReader();
+            Assert.True(snp.ReadStream(Text("# MHZ RI R 62.5\n1.5 0.25 -0.5\n \t \n")));
+            Assert.Equal(new[] { 1.5e6 }, snp.Frequencies);
+            Assert.Equal(62.5, snp.Resistance);
+            Assert.Equal(new Complex(0.25, -0.5), snp.GetData(0)[0]);
+            CitifileReader citi = new CitifileReader();
+            Assert.True(citi.ReadStream(Text("CITIFILE A.01.00\nVAR F MAG 2\nDATA A RI\nSEG_LIST_BEGIN\nSEG 1.5 2.5 2\nSEG_LIST_END\n" +
+                "BEGIN\n0.5,-0.25\n1,2\nEND\n")));
+            Assert.Equal(new[] { 1.5, 2.5 }, citi.Stimulus.Data);
+            Assert.Equal(new[] { 0.5, -0.25 }, citi.Data[0, 0]);
+            citi = new CitifileReader();
+            Assert.True(citi.ReadStream(Text("CITIFILE A.01.00\nVAR F MAG 1\nDATA A MAG\nVAR_LIST_BEGIN\n2.5\nVAR_LIST_END\nBEGIN\n1\nEND\n")));
+            Assert.Equal(new[] { 2.5 }, citi.Stimulus.Data);
+        }
+        finally
+        {
+            Thread.CurrentThread.CurrentCulture = culture;
+        }
     }
 
     [Fact]

@@ -74,6 +74,15 @@ public class SegmentTests
     }
 
     [Theory]
+    [InlineData(new double[] { 1, 9 })]
+    [InlineData(new double[] { 1, 2, 3, 4, 6 })]
+    public void IsSubsetRejectsUnmatchedPoints(double[] points)
+    {
+        bool exact;
+        Assert.False(new Segments(new Segment(1, 5, 5)).IsSubset(new Segments(new Segment(points)), 0.1, out exact));
+    }
+
+    [Theory]
     [InlineData(2, 4, true, new[] { 1 }, new[] { 3 })]
     [InlineData(6, 7, false, new int[0], new int[0])]
     [InlineData(0, 10, true, new[] { 0, 5 }, new[] { 4, 6 })]

@@ -1,6 +1,8 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Text.RegularExpressions;
+using System.Threading;
 using System.Xml.Serialization;
 using Agilent.CYVOTOR.Utility;
 using Agilent.CYVOTOR.Utility.Serialization;
@@ -55,10 +57,30 @@ public class SerializerTests
     }
 
     [Fact]
+    public void AsciiRoundTripsUnderCommaCulture()
+    {
+        CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            FloatAndComplexRoundTrip(3, true);
+        }
+        finally
+        {
+            Thread.CurrentThread.CurrentCulture = culture;
+        }
+    }
+
+    [Fact]
     public void EmptyArrayReadsBackAsNull()
     {
         ArrayDataXmlSerializer back = Read(Write(new ArrayDataXmlSerializer(new double[0])));
         Assert.Null(back.DoubleData);
+        XmlSerializer xml = new XmlSerializer(typeof(ArrayDataXmlSerializer[]));
+        StringWriter text = new StringWriter();
+        xml.Serialize(text, new[] { new ArrayDataXmlSerializer(new double[0]), new ArrayDataXmlSerializer(new double[] { 1, 2 }) });
+        ArrayDataXmlSerializer[] pair = (ArrayDataXmlSerializer[])xml.Deserialize(new StringReader(text.ToString()));
+        Assert.Equal(new double[] { 1, 2 }, pair[1].DoubleData);
         Assert.Throws<ArgumentException>(() => ArrayDataXmlSerializer.ToDoubleArray(new byte[20]));
     }
 }

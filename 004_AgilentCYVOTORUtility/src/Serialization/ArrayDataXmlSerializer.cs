@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
+using System.Globalization;
 using System.Xml;
 using System.Xml.Serialization;
 using System.Xml.Schema;
@@ -67,8 +68,8 @@ namespace Agilent.CYVOTOR.Utility.Serialization
         /// <summary>
         /// Clears all three arrays before reading, so a reused instance never keeps data from a
         /// previous read. It then reads the attributes of the inner Data element. A Data element
-        /// without attributes, as SaveVal writes for an empty array, is skipped and all three
-        /// arrays stay null.
+        /// without attributes, as SaveVal writes for an empty array, is skipped with the outer end
+        /// element, and all three arrays stay null.
         /// </summary>
         public void ReadXml(XmlReader reader)
         {
@@ -89,6 +90,7 @@ namespace Agilent.CYVOTOR.Utility.Serialization
             else
             {
                 reader.Skip();
+                reader.ReadEndElement();
                 return;
             }
             reader.ReadStartElement();
@@ -110,8 +112,8 @@ namespace Agilent.CYVOTOR.Utility.Serialization
                         ComplexData = new Complex[splitValues.Length/2];
                         for (int i = 0; i < splitValues.Length / 2; i++)
                         {
-                            ComplexData[i].Real = Convert.ToDouble(splitValues[i * 2]);
-                            ComplexData[i].Imaginary = Convert.ToDouble(splitValues[i * 2 + 1]);
+                            ComplexData[i].Real = Convert.ToDouble(splitValues[i * 2], CultureInfo.InvariantCulture);
+                            ComplexData[i].Imaginary = Convert.ToDouble(splitValues[i * 2 + 1], CultureInfo.InvariantCulture);
                         }
                         break;
                     case "Scalar":
@@ -122,7 +124,7 @@ namespace Agilent.CYVOTOR.Utility.Serialization
                             FloatData = new float[splitValues.Length];
                             for (int i = 0; i < splitValues.Length; i++)
                             {
-                                FloatData[i] = Convert.ToSingle(splitValues[i]);
+                                FloatData[i] = Convert.ToSingle(splitValues[i], CultureInfo.InvariantCulture);
                             }
                         }
                         else
@@ -130,7 +132,7 @@ namespace Agilent.CYVOTOR.Utility.Serialization
                             DoubleData = new double[splitValues.Length];
                             for (int i = 0; i < splitValues.Length; i++)
                             {
-                                DoubleData[i] = Convert.ToDouble(splitValues[i]);
+                                DoubleData[i] = Convert.ToDouble(splitValues[i], CultureInfo.InvariantCulture);
                             }
                         }
                         break;
@@ -254,7 +256,7 @@ namespace Agilent.CYVOTOR.Utility.Serialization
                 StringBuilder sb = new StringBuilder(100);
                 for (int i = 0; i < val.Length; i++)
                 {
-                    sb.AppendFormat("{0:G},", val[i]);
+                    sb.AppendFormat(CultureInfo.InvariantCulture, "{0:G},", val[i]);
                     // The comma is removed only after the last value, so every flushed chunk ends
                     // with a comma, and the values stay separated when ReadXml joins the chunks
                     // back together.
@@ -303,7 +305,7 @@ namespace Agilent.CYVOTOR.Utility.Serialization
                 StringBuilder sb = new StringBuilder(100);
                 for (int i = 0; i < val.Length; i++)
                 {
-                    sb.AppendFormat("{0:G},", val[i]);
+                    sb.AppendFormat(CultureInfo.InvariantCulture, "{0:G},", val[i]);
                     if (i == val.Length - 1)
                     {
                         sb.Remove(sb.Length - 1, 1);
