@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
@@ -71,6 +72,49 @@ namespace StartupShell.Tests
         }
 
         [Fact]
+        public void TheListenerSkipsABusyPortAndHandsTagsToTheShownShellsThread()
+        {
+            MagellanShell shell = NewProgramShell();
+            shell.Show();
+            Type listenerType = ProgramType.Assembly.GetType("StartupShell.AllStreamsTcpListener");
+            TcpListener busy = new TcpListener(Dns.GetHostEntry("localhost").AddressList[0], 13198);
+            busy.Start();
+            try
+            {
+                Assert.Null(Field(Activator.CreateInstance(listenerType, 13198), "m_TcpServer"));
+            }
+            finally
+            {
+                busy.Stop();
+            }
+            object listener = Activator.CreateInstance(listenerType, 13198);
+            EventInfo readLine = listenerType.GetEvent("m_StreamsReadLine");
+            readLine.AddEventHandler(listener, Delegate.CreateDelegate(readLine.EventHandlerType, ProgramType.GetMethod("OnScrollText", Hidden)));
+            Control.CheckForIllegalCrossThreadCalls = true;
+            try
+            {
+                using (TcpClient client = new TcpClient("127.0.0.1", 13198))
+                using (StreamWriter writer = new StreamWriter(client.GetStream()))
+                {
+                    writer.WriteLine("<TITLE=Shown/>");
+                    writer.WriteLine("<QUIT/>");
+                }
+                for (int wait = 0; wait < 50 && !shell.IsDisposed; wait++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(100);
+                }
+            }
+            finally
+            {
+                Control.CheckForIllegalCrossThreadCalls = false;
+            }
+
+            Assert.True(shell.IsDisposed);
+            Assert.Equal("Shown", shell.Title);
+        }
+
+        [Fact]
         public void TagRulesIgnoreWrongArgumentCountsAndSplitTheirValues()
         {
             MagellanShell shell = NewProgramShell();
@@ -83,7 +127,9 @@ namespace StartupShell.Tests
             Parse("<LOG=a=b/>");
             Parse("<PMSG=ON:status text/>");
             Parse("<ITEM=ADD,a,,/>");
+            Parse("<ITEM=ADD,b,,/>");
             Parse("<ITEM=UPD,b,FAIL,/>");
+            Parse("<ITEM=UPD,z,FAIL,/>");
             Parse("<ITEM=ADD,c/>");
             Parse("<ITEM=RMV,a,,/>");
             Parse("<UNKNOWN=1/>");

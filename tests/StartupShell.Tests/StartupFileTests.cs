@@ -82,6 +82,19 @@ namespace StartupShell.Tests
         }
 
         [Fact]
+        public void CommandLinesGoToTheShellAsItsArguments()
+        {
+            string root = NewRoot("ss_cmd");
+            MagellanShell shell = new MagellanShell("unused", "Magellan");
+
+            string debug = Run(shell, root, "FGCMD echo hi", "BGCMD dir");
+
+            Assert.Contains(@"Execute: \Windows\cmd.exe /c echo hi", debug);
+            Assert.Contains("Error executing echo hi", debug);
+            Assert.Contains("Error executing dir", debug);
+        }
+
+        [Fact]
         public void ExitOneFromAForegroundProgramClosesTheShell()
         {
             string root = NewRoot("ss_exit");

@@ -24,6 +24,7 @@ namespace StartupShell
             try
             {
                 m_TcpServer = new TcpListener(ipAddr, port);
+                m_TcpServer.Start();
                 ThreadPool.QueueUserWorkItem(new WaitCallback(DoClientAccepting), m_TcpServer);
             }
             catch
@@ -35,7 +36,6 @@ namespace StartupShell
         private void DoClientAccepting(object server)
         {
             TcpListener listener = (TcpListener)server;
-            listener.Start();
 
             while (true)
             {

@@ -463,13 +463,14 @@ namespace StartupShell
 
             StringBuilder sb = new StringBuilder();
 
-            for (int i = startLineIndex; 
-                    i < m_DebugLines.Count && i < startLineIndex + MAX_VISIBLE_DEBUG_LINES;
-                     i++)
-            {
-                sb.Append(m_DebugLines[i]);
-                sb.Append("\r\n");
-            }
+            lock (m_DebugLines) // lines come from the loader thread too
+                for (int i = startLineIndex; 
+                        i < m_DebugLines.Count && i < startLineIndex + MAX_VISIBLE_DEBUG_LINES;
+                         i++)
+                {
+                    sb.Append(m_DebugLines[i]);
+                    sb.Append("\r\n");
+                }
             return sb.ToString();
         }
 
@@ -485,12 +486,15 @@ namespace StartupShell
             if (line.EndsWith("\n"))
                 line = line.Substring(0, line.Length - 1);
 
-            bool isPinnedToBottom = m_CurrentDebugLineStart >= m_DebugLines.Count - MAX_VISIBLE_DEBUG_LINES;
+            lock (m_DebugLines)
+            {
+                bool isPinnedToBottom = m_CurrentDebugLineStart >= m_DebugLines.Count - MAX_VISIBLE_DEBUG_LINES;
 
-            //now, split the lines into distinct lines as delimited by line feeds
-            m_DebugLines.AddRange(line.Split('\n'));
-            if (isPinnedToBottom)
-                m_CurrentDebugLineStart = Math.Max(0, m_DebugLines.Count - MAX_VISIBLE_DEBUG_LINES);
+                //now, split the lines into distinct lines as delimited by line feeds
+                m_DebugLines.AddRange(line.Split('\n'));
+                if (isPinnedToBottom)
+                    m_CurrentDebugLineStart = Math.Max(0, m_DebugLines.Count - MAX_VISIBLE_DEBUG_LINES);
+            }
 
             
             UpdateDebugLabel();
@@ -501,7 +505,8 @@ namespace StartupShell
         /// </summary>
         public void ClearDebugText()
         {
-            m_DebugLines.Clear();
+            lock (m_DebugLines)
+                m_DebugLines.Clear();
             CurrentDebugLineStart = 0;
             UpdateDebugLabel();
         }
@@ -756,7 +761,7 @@ namespace StartupShell
 
             }
             e.Graphics.DrawImage(this.m_BackBitmap, 0, 0);
-
+            gr.Dispose();
         }
 
         /// <summary>
@@ -894,7 +899,8 @@ namespace StartupShell
                     splashWallColorRect,
                     new Rectangle(0, 0, xxImage.Width, xxImage.Height),
                     GraphicsUnit.Pixel);
-   
+                if (xxImage != m_BackgroundImage)
+                    xxImage.Dispose();
                 int copyrightbaseline = (int)73;
                 int copyrightOffsetCorrection = 7; 
                 redboxHeight = copyrightbaseline  ;
@@ -906,6 +912,7 @@ namespace StartupShell
                 int xpos = jkeysightbackdrop.Left + jkeysightbackdrop.Width/2 + (jkeysightbackdrop.Width / 2 - bitmap.Width) /2;
                 int ypos = jkeysightbackdrop.Y   + (jkeysightbackdrop.Height - bitmap.Height) /2;
                 gr.DrawImage(bitmap, xpos, ypos);
+                bitmap.Dispose();
 
                 bitmap = StartupShell.Properties.Resources.FieldFoxAnalyzerAntialiased;
                 xpos = (int)(positionRect.X + boxWidth * ((310 - positionRect.X) / 404.0f));
@@ -913,12 +920,13 @@ namespace StartupShell
                 gr.DrawImage(bitmap, xpos, ypos);
 
                 int keysightLogoFontyPos = (int)(ypos + bitmap.Height + .028f*boxHeight);
-                 
+                bitmap.Dispose();
                 //currently the copyright image
                 bitmap = StartupShell.Properties.Resources.KeysightTechnologiesCopyright2014Antialiased;
                 xpos = (int)(positionRect.X + boxWidth * ((132 - positionRect.X) / 404.0f));
                 ypos = (int)(positionRect.Y + boxHeight * ((421 - positionRect.Y) / 404.0f));
                 gr.DrawImage(bitmap, xpos, ypos);
+                bitmap.Dispose();
                 Rectangle copyrightRect = new Rectangle(positionRect.X + boxWidth / 30, ypos, boxWidth, boxHeight / 20);
                 m_CopyrightRect = copyrightRect;
                 
@@ -946,6 +954,7 @@ namespace StartupShell
                 DrawMeasureBars(gr, splashWallColorRect, positionRect.X + boxWidth, copyrightbaseline + copyrightOffsetCorrection, boxWidth);
                 
             }
+            gr.Dispose();
         }
 
         /// <summary>
@@ -1168,6 +1177,7 @@ namespace StartupShell
                     format.LineAlignment = StringAlignment.Center;
                     format.Alignment = StringAlignment.Center;
                     g.DrawString(string.Format("{0}%", progresPercent), stdFont, genericBrush, progressRect, format);
+                    format.Dispose();
                 }
             }
 

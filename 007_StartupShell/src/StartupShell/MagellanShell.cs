@@ -233,15 +233,18 @@ namespace StartupShell
 
                 while (found == false)
                 {
+                    Agilent.Cdf.Api.Hardware.FrontPanel.FrontPanelObject test = null;
                     try
                     {
-                        Agilent.Cdf.Api.Hardware.FrontPanel.FrontPanelObject test = new Agilent.Cdf.Api.Hardware.FrontPanel.FrontPanelObject();
+                        test = new Agilent.Cdf.Api.Hardware.FrontPanel.FrontPanelObject();
                         test.BeginNormalOperation();
                         found = true;
                         test.Close();
                     }
                     catch (Exception )
                     {
+                        if (test != null)
+                            test.Close();
                         MainStatusText = "Checking for FP Presence";
                         if (count-- == 0)
                             break;
@@ -465,7 +468,7 @@ namespace StartupShell
             }
             if (shell)
             {
-                info = new ProcessStartInfo("\\Windows\\cmd.exe " + cmdTokens[cmdidx], argsBuilder.ToString());
+                info = new ProcessStartInfo("\\Windows\\cmd.exe", "/c " + cmdTokens[cmdidx] + " " + argsBuilder.ToString());
             }
             else
             {
@@ -474,17 +477,19 @@ namespace StartupShell
             info.UseShellExecute = shell;
             try
             {
-                ScrollingText = "Execute: " + cmdTokens[cmdidx] + " " + info.Arguments;
-                Process exeProc = Process.Start(info);
-                if (!bg)
+                ScrollingText = "Execute: " + info.FileName + " " + info.Arguments;
+                using (Process exeProc = Process.Start(info))
                 {
-                    exeProc.WaitForExit();
-                    exitCode = exeProc.ExitCode;
-                    ScrollingText = "    Exit Code=" + exitCode + "\n";
-                }
-                else
-                {
-                    ScrollingText = " & \n";
+                    if (!bg)
+                    {
+                        exeProc.WaitForExit();
+                        exitCode = exeProc.ExitCode;
+                        ScrollingText = "    Exit Code=" + exitCode + "\n";
+                    }
+                    else
+                    {
+                        ScrollingText = " & \n";
+                    }
                 }
             }
             catch (Exception ex)

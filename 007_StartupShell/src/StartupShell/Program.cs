@@ -104,7 +104,10 @@ namespace StartupShell
         // ***********************************************************************       
         private static void OnScrollText(string line)
         {
-             Parse(line);
+             if (mS.InvokeRequired)
+                 mS.BeginInvoke(new Action<string>(Parse), line); // the listener's thread must not touch the form
+             else
+                 Parse(line);
         }
         #endregion
 

@@ -109,13 +109,14 @@ namespace StartupShell
                     r2.Width = (int)(r.Width * ProgressValue / 100.0f);
 
                     g.FillRectangle(b2, r2);
-                    StringFormat format = new StringFormat()
+                    using (StringFormat format = new StringFormat()
                     {
                         LineAlignment = StringAlignment.Center,
                         Alignment = StringAlignment.Center
-                    };
-
-                    g.DrawString(string.Format("{0}%", ProgressValue), Font, b, r, format);
+                    })
+                    {
+                        g.DrawString(string.Format("{0}%", ProgressValue), Font, b, r, format);
+                    }
                 }
             }
         }

@@ -65,9 +65,7 @@ namespace StartupShell
                 }
             }
 
-            SSItem item = new SSItem(name);
-            List.Add(item);
-            return item;
+            return null;
         }
     }
 }

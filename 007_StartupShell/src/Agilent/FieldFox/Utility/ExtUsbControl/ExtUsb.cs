@@ -599,7 +599,7 @@ namespace Agilent.FieldFox.Utility.ExtUsbControl
             }
 
             i = SendStr.Length;
-            ftStatus = FT_Write(m_hPort, vString, (uint)(i + 1), ref BytesWritten);
+            ftStatus = FT_Write(m_hPort, vString, (uint)i, ref BytesWritten);
 
             if (ftStatus != FT_STATUS.FT_OK)
             {
@@ -880,6 +880,7 @@ namespace Agilent.FieldFox.Utility.ExtUsbControl
             status = FT_SetBitMode(hPort, 0x0, 0x01);
             if (status != FT_STATUS.FT_OK)
             {
+                FT_Close(hPort);
                 return -1;
             }
 
@@ -1035,6 +1036,7 @@ namespace Agilent.FieldFox.Utility.ExtUsbControl
                 for (i = 0; i < devNum; i++)
                 {
                     UInt32 ii = (UInt32)i;
+                    Array.Clear(ptr, 0, ptr.Length);
                     ftStatus = FT_ListDevices(ii, ptr, FT_LIST_BY_INDEX | info);
 
                     if (ftStatus != FT_STATUS.FT_OK)
@@ -1253,6 +1255,7 @@ namespace Agilent.FieldFox.Utility.ExtUsbControl
             {
                 man = new ExtUsb();
                 man.ExtUsbOpenByNumber("3", ExtUsb.FT_BAUD_38400);
+                man.fContinue = false; // stop the reader thread, ReadLine below takes the replies
                 man.SetUsbTransferSize(64, 64);
                 man.SetUsbLatency(2);
                 man.ReadTimeout = 1000;
