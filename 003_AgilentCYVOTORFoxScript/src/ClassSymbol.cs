@@ -68,7 +68,7 @@ namespace Agilent.CYVOTOR.FoxScript
         public void AddBase(string baseClass)
         {
             Symbol e = GetEnclosingScope().Resolve(baseClass);
-            if (e != null)
+            if (e is ClassSymbol)
             {
                 m_baseClass = e as ClassSymbol;
                 foreach (Symbol s in ((ClassSymbol)e).GetMembers().Values)
@@ -93,7 +93,7 @@ namespace Agilent.CYVOTOR.FoxScript
         #region override
         public override string ToString()
         {
-            return "struct " + Name + ":{" + fields.Keys + "}";
+            return "struct " + Name + ":{" + string.Join(", ", fields.Keys) + "}";
         }
 
         #endregion

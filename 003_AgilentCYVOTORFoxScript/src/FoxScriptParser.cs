@@ -608,6 +608,8 @@ public class FoxScriptParser : Parser
         FoxScriptParser.expr_return cases = default(FoxScriptParser.expr_return);
 
         FoxScriptParser.slist_return list = default(FoxScriptParser.slist_return);
+        System.Collections.Generic.List<object> list_cases = new System.Collections.Generic.List<object>();
+        System.Collections.Generic.List<object> list_list = new System.Collections.Generic.List<object>();
 
         FoxScriptParser.expr_return expr24 = default(FoxScriptParser.expr_return);
 
@@ -925,6 +927,7 @@ public class FoxScriptParser : Parser
                     	    PopFollow();
 
                     	    stream_expr.Add(cases.Tree);
+                    	    list_cases.Add(cases.Tree);
                     	    char_literal42=(IToken)Match(input,99,Follow._99_in_statement1718);  
                     	    stream_99.Add(char_literal42);
 
@@ -933,6 +936,7 @@ public class FoxScriptParser : Parser
                     	    PopFollow();
 
                     	    stream_slist.Add(list.Tree);
+                    	    list_list.Add(list.Tree);
                     	    while (true)
                     	    {
                     	        int alt11 = 2;
@@ -958,8 +962,8 @@ public class FoxScriptParser : Parser
                     	// AST REWRITE
                     	retval.Tree = root_0;
                     	RewriteRuleSubtreeStream stream_retval = new RewriteRuleSubtreeStream(adaptor, "rule retval", retval!=null ? retval.Tree : null);
-                    	RewriteRuleSubtreeStream stream_cases = new RewriteRuleSubtreeStream(adaptor, "rule cases", cases!=null ? cases.Tree : null);
-                    	RewriteRuleSubtreeStream stream_list = new RewriteRuleSubtreeStream(adaptor, "rule list", list!=null ? list.Tree : null);
+                    	RewriteRuleSubtreeStream stream_cases = new RewriteRuleSubtreeStream(adaptor, "rule cases", list_cases);
+                    	RewriteRuleSubtreeStream stream_list = new RewriteRuleSubtreeStream(adaptor, "rule list", list_list);
                     	RewriteRuleSubtreeStream stream_cond = new RewriteRuleSubtreeStream(adaptor, "rule cond", cond!=null ? cond.Tree : null);
 
                     	root_0 = (object)adaptor.Nil();
@@ -3176,7 +3180,7 @@ public class FoxScriptParser : Parser
 
         public override string Description
         {
-            get { return "209:1: statement : ( assign ';' -> assign | call ';' -> call | s= PRINT ( '[' sub= ID ']' )? expr ';' -> ^( PRINT[$s, \"print\"] ( expr )+ ( $sub)? ) | s= IF '(' expr ')' ifBlock= slist ( ( NL )? ELSE el= slist )? -> ^( IF[$s, \"if\"] expr $ifBlock ( $el)? ) | s= SWITCH '(' cond= expr ')' '{' ( NL )* ( CASE '(' cases= expr ')' list= slist ( NL )* )* '}' -> ^( SWITCH[$s, \"switch\"] $cond ( ^( $cases $list) )* ) | s= WHILE '(' expr ')' slist -> ^( WHILE[$s, \"while\"] expr slist ) | s= FOR '(' a= assign ';' b= expr ';' c= assign ')' slist -> ^( FOR[$s, \"for\"] $a $b $c slist ) | s= RETURN expr ';' -> ^( RETURN[$s, \"return\"] expr ) | NL ->);"; }
+            get { return "209:1: statement : ( assign ';' -> assign | call ';' -> call | s= PRINT ( '[' sub= ID ']' )? expr ';' -> ^( PRINT[$s, \"print\"] ( expr )+ ( $sub)? ) | s= IF '(' expr ')' ifBlock= slist ( ( NL )? ELSE el= slist )? -> ^( IF[$s, \"if\"] expr $ifBlock ( $el)? ) | s= SWITCH '(' cond= expr ')' '{' ( NL )* ( CASE '(' cases+= expr ')' list+= slist ( NL )* )* '}' -> ^( SWITCH[$s, \"switch\"] $cond ( ^( $cases $list) )* ) | s= WHILE '(' expr ')' slist -> ^( WHILE[$s, \"while\"] expr slist ) | s= FOR '(' a= assign ';' b= expr ';' c= assign ')' slist -> ^( FOR[$s, \"for\"] $a $b $c slist ) | s= RETURN expr ';' -> ^( RETURN[$s, \"return\"] expr ) | NL ->);"; }
         }
 
         public override int Predict(IIntStream input)

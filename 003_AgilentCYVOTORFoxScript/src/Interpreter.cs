@@ -241,7 +241,7 @@ namespace Agilent.CYVOTOR.FoxScript
                         retval = int.Parse(t.Text);
                         break;
                     case FoxScriptLexer.FLOAT:
-                        retval = double.Parse(t.Text);
+                        retval = double.Parse(t.Text, CultureInfo.InvariantCulture);
                         break;
                     case FoxScriptLexer.STRING:
                         retval = t.Text.Trim('"');
@@ -331,7 +331,7 @@ namespace Agilent.CYVOTOR.FoxScript
             if (rv is string)
             {
                 string sTmp = (string)rv;
-                string sub = new string(sTmp[int.Parse(name)], 1);
+                string sub = new string(sTmp[(int)exec(index)], 1);
                 return sub;
             }
 
@@ -472,7 +472,9 @@ namespace Agilent.CYVOTOR.FoxScript
                 }
                 finally
                 {
-                    stack.Pop();
+                    // a call that failed its argument check pushed nothing
+                    if (stack.Count > 0 && stack.Peek() == target)
+                        stack.Pop();
                     currentSpace = original;
                 }
                 // For functions, we don't have to go through CallObject 
@@ -543,11 +545,13 @@ namespace Agilent.CYVOTOR.FoxScript
             if (fs.FormalArgs.Count == 0 && argCount > 0)
             {
                 listener.Error("function " + fs.Name + " argument list mismatch");
+                currentSpace = savedSpace;
                 return null;
             }
-            else if (fs.FormalArgs.Count == 0 && fs.FormalArgs.Count != argCount)
+            else if (fs.FormalArgs.Count != argCount)
             {
                 listener.Error("function " + fs.Name + " argument list mismatch");
+                currentSpace = savedSpace;
                 return null;
             }
 
@@ -697,8 +701,8 @@ namespace Agilent.CYVOTOR.FoxScript
                     case "r":
                         {
                             string[] vals = ((string)theObject).Trim(new char[] { ')', '(', ' ' }).Split(new char[] { ',' });
-                            double r = double.Parse(vals[0]);
-                            double i = double.Parse(vals[1]);
+                            double r = double.Parse(vals[0], CultureInfo.InvariantCulture);
+                            double i = double.Parse(vals[1], CultureInfo.InvariantCulture);
                             retVal = r;
                             break;
                         }
@@ -708,8 +712,8 @@ namespace Agilent.CYVOTOR.FoxScript
                     case "i":
                         {
                             string[] vals = ((string)theObject).Trim(new char[] { ')', '(', ' ' }).Split(new char[] { ',' });
-                            double r = double.Parse(vals[0]);
-                            double i = double.Parse(vals[1]);
+                            double r = double.Parse(vals[0], CultureInfo.InvariantCulture);
+                            double i = double.Parse(vals[1], CultureInfo.InvariantCulture);
                             retVal = i;
                             break;
                         }
@@ -717,8 +721,8 @@ namespace Agilent.CYVOTOR.FoxScript
                     case "Mag":
                         {
                             string[] vals = ((string)theObject).Trim(new char[] { ')', '(', ' ' }).Split(new char[] { ',' });
-                            double r = double.Parse(vals[0]);
-                            double i = double.Parse(vals[1]);
+                            double r = double.Parse(vals[0], CultureInfo.InvariantCulture);
+                            double i = double.Parse(vals[1], CultureInfo.InvariantCulture);
                             retVal = Math.Sqrt(Math.Pow(r, 2) + Math.Pow(i, 2));
                             break;
                         }
@@ -726,8 +730,8 @@ namespace Agilent.CYVOTOR.FoxScript
                     case "P":
                         {
                             string[] vals = ((string)theObject).Trim(new char[] { ')', '(', ' ' }).Split(new char[] { ',' });
-                            double r = double.Parse(vals[0]);
-                            double i = double.Parse(vals[1]);
+                            double r = double.Parse(vals[0], CultureInfo.InvariantCulture);
+                            double i = double.Parse(vals[1], CultureInfo.InvariantCulture);
                             retVal = Math.Atan2(i, r);
                             break;
                         }
@@ -826,7 +830,7 @@ namespace Agilent.CYVOTOR.FoxScript
                     case "ToDouble": // conversions for strings
                         {
                             string o = (string)theObject;
-                            double d = double.Parse(o);
+                            double d = double.Parse(o, CultureInfo.InvariantCulture);
                             retVal = d;
                             break;
                         }
@@ -835,11 +839,11 @@ namespace Agilent.CYVOTOR.FoxScript
                             string o = (string)theObject;
                             if (o.Contains('.'))
                             {
-                                retVal = (int)float.Parse(o);
+                                retVal = (int)float.Parse(o, CultureInfo.InvariantCulture);
                             }
                             else
                             {
-                                retVal = int.Parse(o, NumberStyles.AllowDecimalPoint);
+                                retVal = int.Parse(o, NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture);
                             }
                             break;
                         }
@@ -1054,7 +1058,7 @@ namespace Agilent.CYVOTOR.FoxScript
                         throw new Exception(e.Message + e.InnerException.Message);
                     }
 
-                    listener.Error("Bad method call (on) " + func + ". Error: " + e.Message + ". " + e.InnerException.Message, t);
+                    listener.Error("Bad method call (on) " + func + ". Error: " + e.Message + ". " + e.InnerException?.Message, t);
                     throw e;
                 }
             }
@@ -1187,7 +1191,7 @@ namespace Agilent.CYVOTOR.FoxScript
             object l = load(arraydescriptor);
             if (l == null || !(l is SerializableArrayList))
             {
-                throw new Exception(l.ToString() + " is not an array");
+                throw new Exception((l ?? "null") + " is not an array");
             }
 
             SerializableArrayList list = (SerializableArrayList)l;
@@ -1255,8 +1259,7 @@ namespace Agilent.CYVOTOR.FoxScript
         public void switchstat(FoxScriptAST t)
         {
             object sw = exec((FoxScriptAST)t.GetChild(0));
-            IList<ITree> cases = t.Children;
-            cases.RemoveAt(0);
+            IEnumerable<ITree> cases = t.Children.Skip(1);
             foreach (var val in cases)
             {
                 if (sw.Equals(exec((FoxScriptAST)val)))
@@ -1289,10 +1292,10 @@ namespace Agilent.CYVOTOR.FoxScript
                 int right = (int)rhs;
                 return left == right;
             }
-            else if (lhs is double && rhs is double)
+            else if ((lhs is double || lhs is int) && (rhs is double || rhs is int))
             {
-                double left = (double)lhs;
-                double right = (double)rhs;
+                double left = Convert.ToDouble(lhs);
+                double right = Convert.ToDouble(rhs);
                 return left == right;
             }
             else if (lhs is Complex && rhs is Complex)
@@ -1332,10 +1335,10 @@ namespace Agilent.CYVOTOR.FoxScript
                 int right = (int)rhs;
                 return left != right;
             }
-            else if (lhs is double && rhs is double)
+            else if ((lhs is double || lhs is int) && (rhs is double || rhs is int))
             {
-                double left = (double)lhs;
-                double right = (double)rhs;
+                double left = Convert.ToDouble(lhs);
+                double right = Convert.ToDouble(rhs);
                 return left != right;
             }
             else if (lhs is Complex && rhs is Complex)
@@ -1446,7 +1449,7 @@ namespace Agilent.CYVOTOR.FoxScript
                 double dblLhs;
                 if (lhs is string)
                 {
-                    dblLhs = double.Parse(lhs as string);
+                    dblLhs = double.Parse(lhs as string, CultureInfo.InvariantCulture);
                 }
                 else
                 {
@@ -1455,7 +1458,7 @@ namespace Agilent.CYVOTOR.FoxScript
                 double dblRhs;
                 if (rhs is string)
                 {
-                    dblRhs = double.Parse(rhs as string);
+                    dblRhs = double.Parse(rhs as string, CultureInfo.InvariantCulture);
                 }
                 else
                 {
@@ -1473,7 +1476,7 @@ namespace Agilent.CYVOTOR.FoxScript
             }
 
             // Automatic type converion from Int to double
-            if (lhs is double || rhs is double)
+            if ((lhs is double || rhs is double) && !(lhs is Complex || rhs is Complex))
             {
                 double dblLhs = Convert.ToDouble(lhs); // could be int or double
                 double dblRhs = Convert.ToDouble(rhs); // could be int or double
@@ -1486,7 +1489,7 @@ namespace Agilent.CYVOTOR.FoxScript
                     case FoxScriptLexer.POW: return Math.Pow(dblLhs, dblRhs);
                 }
             }
-            if (lhs is int || rhs is int)
+            if ((lhs is int || rhs is int) && !(lhs is Complex || rhs is Complex))
             {
                 int intLhs = (int)lhs;
                 int intRhs = (int)rhs;
@@ -1522,12 +1525,12 @@ namespace Agilent.CYVOTOR.FoxScript
                 if (lhs is Complex)
                 {
                     c = (Complex)lhs;
-                    dbl = (double)rhs;
+                    dbl = Convert.ToDouble(rhs);
                 }
                 else if (rhs is Complex)
                 {
                     c = (Complex)rhs;
-                    dbl = (double)lhs;
+                    dbl = Convert.ToDouble(lhs);
                 }
                 else
                 {
@@ -1537,9 +1540,9 @@ namespace Agilent.CYVOTOR.FoxScript
                 switch (t.Type)
                 {
                     case FoxScriptLexer.ADD: return c + dbl;
-                    case FoxScriptLexer.SUB: return c - dbl;
+                    case FoxScriptLexer.SUB: return lhs is Complex ? c - dbl : dbl - c;
                     case FoxScriptLexer.MUL: return c * dbl;
-                    case FoxScriptLexer.DIV: return c / dbl;
+                    case FoxScriptLexer.DIV: return lhs is Complex ? c / dbl : dbl / c;
                     case FoxScriptLexer.POW: throw new Exception("Can't raise a complex to a power");
                 }
             }

@@ -26,7 +26,7 @@ namespace Agilent.CYVOTOR.FoxScript
         /// <returns></returns>
         public object ToDictionary()
         {
-            return members.MemberwiseClone();
+            return members.Copy();
         }
 
         /// <summary>

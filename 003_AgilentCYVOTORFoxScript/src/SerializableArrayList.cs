@@ -9,6 +9,10 @@ namespace Agilent.CYVOTOR.FoxScript
     [XmlRootAttribute(Namespace = "www.agilent.com", ElementName = "SerializableArrayList", IsNullable = false, DataType = "string")]
     public class SerializableArrayList : ArrayList, IXmlSerializable
     {
+        // The only types WriteXml writes into a list or dictionary, looked up by the name it writes
+        internal static readonly Type[] ItemTypes = { typeof(string), typeof(int), typeof(double), typeof(bool),
+            typeof(Agilent.CYVOTOR.Utility.Complex), typeof(SerializableDictionary), typeof(SerializableArrayList) };
+
         internal bool _ReadOnly;
         public bool ReadOnly
         {
@@ -38,7 +42,7 @@ namespace Agilent.CYVOTOR.FoxScript
                 if (reader.Name == "ArrayItem")
                 {
                     string typeName = reader.GetAttribute("ArrayTypeName");
-                    Type elementType = Type.GetType(typeName);
+                    Type elementType = Array.Find(ItemTypes, t => t.Name == typeName);
                     reader.Read();
                     if (elementType == null && typeName.Contains("Complex"))
                     {
@@ -94,6 +98,10 @@ namespace Agilent.CYVOTOR.FoxScript
                     if (type == typeof(SerializableArrayList))
                     {
                         CheckSanitized(o as SerializableArrayList);
+                    }
+                    else if (type == typeof(SerializableDictionary))
+                    {
+                        (o as SerializableDictionary).CheckSanitized();
                     }
                     else if ((type != typeof(string)) &&
                         (type != typeof(int)) &&
@@ -199,7 +207,6 @@ namespace Agilent.CYVOTOR.FoxScript
 
         public new int IndexOf(object item)
         {
-            CheckReadOnly();
             return base.IndexOf(item);
         }
 
@@ -216,7 +223,10 @@ namespace Agilent.CYVOTOR.FoxScript
 
         public object Copy()
         {
-            return this.MemberwiseClone();
+            SerializableArrayList copy = new SerializableArrayList();
+            copy.AddRange(this);
+            copy._ReadOnly = _ReadOnly;
+            return copy;
         }
     }
 }

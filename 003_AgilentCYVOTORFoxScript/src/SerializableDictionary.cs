@@ -202,7 +202,7 @@ namespace Agilent.CYVOTOR.FoxScript
                     string keyName = reader.GetAttribute("Key");
 
                     string typeName = reader.GetAttribute("TypeName");
-                    Type elementType = Type.GetType(typeName);
+                    Type elementType = Array.Find(SerializableArrayList.ItemTypes, t => t.Name == typeName);
 
                     reader.Read();
 
@@ -282,7 +282,13 @@ namespace Agilent.CYVOTOR.FoxScript
 
         public object Copy()
         {
-            return MemberwiseClone();
+            SerializableDictionary copy = new SerializableDictionary();
+            foreach (KeyValuePair<string, object> de in this)
+            {
+                copy.Add(de.Key, de.Value);
+            }
+            copy._ReadOnly = _ReadOnly;
+            return copy;
         }
     }
 }

@@ -1,4 +1,7 @@
+using System.Globalization;
+using System.Threading;
 using Agilent.CYVOTOR.FoxScript;
+using Agilent.CYVOTOR.Utility;
 using Xunit;
 
 namespace FoxScript.Tests
@@ -97,6 +100,53 @@ namespace FoxScript.Tests
             engine.ForeignGlobal("step", 2);
             Assert.Equal("7", Run(false, "r = count + step;", "r.ToString();"));
             Assert.StartsWith("Callback function doesn't exist: nothing", engine.ExecuteCallback("nothing", args));
+        }
+
+        [Fact]
+        public void SwitchRunsEachOfItsCasesEveryTimeItRuns()
+        {
+            Run("i = 0;", "while (i < 3) {", "  switch (i) {", "    case (0) {", "      print \"zero\";", "    }",
+                "    case (1) {", "      print \"one\";", "    }", "    case (2) {", "      print \"two\";", "    }", "  }", "  i = i + 1;", "}");
+            Assert.Equal("", listener.GetMessages());
+            Assert.Equal(new[] { "zero", "one", "two" }, listener.GetInformational().Split(new[] { '\r', '\n' }, System.StringSplitOptions.RemoveEmptyEntries));
+        }
+
+        [Fact]
+        public void WrongArgumentCountsAreReportedAndTheScriptGoesOnInItsOwnSpace()
+        {
+            string result = Run("def f(a, b) {", "  return b;", "}", "def g() {", "  return 1;", "}",
+                "class A {", "  v,", "  def m(a) {", "    return a;", "  }", "}", "x = new A;",
+                "r = f(1);", "g(5);", "x.m();", "y = 3;", "z = y * 2;", "z.ToString();");
+            Assert.Equal("6", result);
+            Assert.Contains("function f argument list mismatch", listener.GetMessages());
+            Assert.Contains("function m argument list mismatch", listener.GetMessages());
+        }
+
+        [Fact]
+        public void MixedNumbersCompareAndComputeAndStringsTakeAnyIndex()
+        {
+            Run("a = 2;");
+            engine.ForeignGlobal("c", new Complex(1, 2));
+            Run(false, "b = 2.0;", "print a == b;", "print a != b;", "s = \"abc\";", "k = 1;", "print s[k + 1];",
+                "n = \"-5\";", "print n.ToInt();", "print c + 1;", "print c * 0.5;", "print 3 - c;");
+            Assert.Equal("", listener.GetMessages());
+            Assert.Equal(new[] { "True", "False", "c", "-5", "(2, 2)", "(0.5, 1)", "(2, -2)" },
+                listener.GetInformational().Split(new[] { '\r', '\n' }, System.StringSplitOptions.RemoveEmptyEntries));
+        }
+
+        [Fact]
+        public void DecimalLiteralsReadTheSameUnderAnyCulture()
+        {
+            CultureInfo saved = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                Assert.Equal("2.5", Run("x = 1.5 + 1;", "x.ToString();"));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = saved;
+            }
         }
     }
 }
