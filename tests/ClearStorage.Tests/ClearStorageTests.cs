@@ -68,6 +68,16 @@ namespace ClearStorage.Tests
         }
 
         [Fact]
+        public void KeepsNestedFoldersAndTheFoldersHoldingThem()
+        {
+            string dir = Path.Combine(m_Root, "data");
+            // "sub/inner" names a folder by its path, "Keep" one met below the top level.
+            Make(dir, "a.txt", "sub/s.txt", "sub/inner/k.txt", "A/b.txt", "A/Keep/k.txt", "Other/o.txt");
+            Assert.Equal("", Run(dir, "sub/inner,Keep"));
+            Assert.Equal(new[] { "A", "A/Keep", "A/Keep/k.txt", "sub", "sub/inner", "sub/inner/k.txt" }, Left(dir));
+        }
+
+        [Fact]
         public void KeepListIsExactAndReadOnlyWithTwoArguments()
         {
             string dir = Path.Combine(m_Root, "data");
@@ -91,6 +101,11 @@ namespace ClearStorage.Tests
 
             Make(card, "b.txt");
             Run("[SDCARD]:");
+            Assert.Empty(Left(card));
+
+            // The alias is matched without regard to case.
+            Make(card, "c.txt");
+            Run("[sdcard]:");
             Assert.Empty(Left(card));
         }
 

@@ -88,9 +88,10 @@ namespace ClearStorage
         /// <summary>
         /// Appends to listarray, depth-first, every subfolder and file under dir. Each subfolder is
         /// added only after its own contents, and dir's files come after its subfolders. A
-        /// subfolder is skipped, with all it holds, when dir joined with a name from omitDirs
-        /// equals its path as an exact, case-sensitive string. This check runs at every level, so
-        /// "Keep" spares "A\Keep" as well as "Keep". Files are never skipped.
+        /// subfolder is skipped, with all it holds, when its path ends with a name or relative path
+        /// from omitDirs, compared as an exact, case-sensitive string. This check runs at every
+        /// level, so "Keep" spares "A\Keep" as well as "Keep", and "A\Keep" spares "A\Keep". A
+        /// subfolder that holds a kept folder is not added, so it stays. Files are never skipped.
         /// </summary>
         private static void ListFiles(string dir, List<string> listarray, string[] omitDirs)
         {
@@ -106,8 +107,8 @@ namespace ClearStorage
                     {
                         foreach (string sub in omitDirs)
                         {
-                            string oDir = Path.Combine(DirInfo.FullName, sub);
-                            if (oDir == s)
+                            string oDir = Path.DirectorySeparatorChar + sub;
+                            if (s.EndsWith(oDir, StringComparison.Ordinal))
                             {
                                 omit = true;
                                 break;
@@ -116,8 +117,10 @@ namespace ClearStorage
                     }
                     if(!omit)
                     {
+                        int listed = listarray.Count;
                         ListFiles(s, listarray, omitDirs);
-                        listarray.Add(s);
+                        if (listarray.Count - listed == Directory.GetFileSystemEntries(s, "*", SearchOption.AllDirectories).Length)
+                            listarray.Add(s);
                     }
                 }
             }

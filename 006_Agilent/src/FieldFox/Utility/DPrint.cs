@@ -198,6 +198,7 @@ namespace Agilent.FieldFox.Utility
                 {
                     m_SerialPort = new SerialPort(m_comport, m_baudrate,
                         m_parity, m_databits, m_stopbits);
+                    m_SerialPort.Open();
                 }
 
                 return m_SerialPort;

@@ -170,8 +170,8 @@ namespace Agilent.FieldFox.Utility
         }
 
         /// <summary>
-        /// Creates the port on first use from the settings above (COM1, 115200, no parity, 8 data
-        /// bits, one stop bit), unless the SerialPort property was given a port first.
+        /// Creates and opens the port on first use from the settings above (COM1, 115200, no
+        /// parity, 8 data bits, one stop bit), unless the SerialPort property was given a port first.
         /// </summary>
         private static SerialPort COMPort
         {
@@ -180,6 +180,7 @@ namespace Agilent.FieldFox.Utility
                 if (m_SerialPort == null)
                 {
                     m_SerialPort = new SerialPort(m_comport, m_baudrate, m_parity, m_databits, m_stopbits);
+                    m_SerialPort.Open();
                 }
                 return m_SerialPort;
             }

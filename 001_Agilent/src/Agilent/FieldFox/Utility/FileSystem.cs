@@ -137,6 +137,7 @@ namespace Agilent.FieldFox.Utility
                     s_InternalSDCardPath = s_SDCardPath;
                 }                
                 s_System2Path = Path.Combine(Path.Combine(root, "UserData"), "Agilent");
+                PrimaryKey.Close();
             }
 
             RegistryKey USBHDProfileKey = Registry.LocalMachine.OpenSubKey(@"System\StorageManager\Profiles\USBHDProfile");
@@ -285,8 +286,8 @@ namespace Agilent.FieldFox.Utility
         /// <summary>
         /// Expands only a leading alias, matched without regard to case: with the defaults,
         /// "[SDCARD]:\data" becomes "\Storage Card\data". The first matching key in enumeration
-        /// order wins, and Replace substitutes every occurrence of that key in the path. A path
-        /// with no leading alias comes back unchanged.
+        /// order wins, and only that leading alias is replaced. A path with no leading alias comes
+        /// back unchanged.
         /// </summary>
         public static String EvalPath(String path)
         {
@@ -294,7 +295,7 @@ namespace Agilent.FieldFox.Utility
             {
                 if(path.StartsWith(s, System.StringComparison.OrdinalIgnoreCase))
                 {
-                    return Native(path.Replace(s, s_PathDictionary[s]));
+                    return Native(s_PathDictionary[s] + path.Substring(s.Length));
                 }
             }
             return path;
@@ -329,7 +330,7 @@ namespace Agilent.FieldFox.Utility
                 {
                     if (path.StartsWith(s_PathDictionary[s], System.StringComparison.OrdinalIgnoreCase))
                     {
-                        return path.Replace(s_PathDictionary[s], s);
+                        return s + path.Substring(s_PathDictionary[s].Length);
                     }
                 }
             }
