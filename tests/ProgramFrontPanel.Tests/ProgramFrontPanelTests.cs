@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using Agilent.Cdf.Api.Hardware.FrontPanel;
 using Agilent.CYVOTOR.Utility.ProgramFrontPanel;
@@ -68,6 +69,20 @@ public class ProgramFrontPanelTests : IDisposable
             WriteBin("AgtFp_2_5_ZeroChecksum.bin", 1000, 1);
         Assert.Equal(-1, RunMain(folder == "missing folder" ? Path.Combine(m_Dir, "none") : m_Dir));
         Assert.Equal(state, File.Exists(m_State) ? File.ReadAllText(m_State) : null);
+    }
+
+    [Fact]
+    public void UpdaterFailingAfterBootLoaderOpenedReportsAndLeavesModifyMode()
+    {
+        File.WriteAllText(m_State, "1.0 microchip");
+        PicFrontPanelUpdater updater = new PicFrontPanelUpdater(null);
+        List<bool> modify = new List<bool>();
+        string status = null;
+        updater.ModifyNotify += (sender, on) => modify.Add(on);
+        updater.StatusNotify += (sender, msg) => status = msg;
+        Assert.False(updater.Start());
+        Assert.Equal(new[] { true, false }, modify);
+        Assert.StartsWith("FP Firmware Update Failed", status);
     }
 
     [Fact]

@@ -135,12 +135,19 @@ namespace Agilent.CYVOTOR.Utility.ProgramFrontPanel
 
                     if (ModifyNotify != null)
                         ModifyNotify(this, false);
+                    m_PicFrontPanelBootloader.Close();
                 }
 
                 return false;
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                if (m_PicFrontPanelBootloader != null)
+                    m_PicFrontPanelBootloader.Close();
+                if (StatusNotify != null)
+                    StatusNotify(this, string.Format("FP Firmware Update Failed: {0}", e.Message));
+                if (ModifyNotify != null)
+                    ModifyNotify(this, false);
                 return false;
             }
         }

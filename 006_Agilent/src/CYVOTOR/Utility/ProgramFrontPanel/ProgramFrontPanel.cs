@@ -50,6 +50,7 @@ namespace Agilent.CYVOTOR.Utility.ProgramFrontPanel
                 DPrint.Print(0, "Directory {0} does not have {1} files", fpFilePath, string.Format(s_AgtFP_Filename, "*", "*"));
                 return -1;
             }
+            Array.Sort(files, (a, b) => string.CompareOrdinal(a.Name, b.Name));
             string filename = files[files.Length - 1].Name;
 
             //Check the firmware version
@@ -75,6 +76,9 @@ namespace Agilent.CYVOTOR.Utility.ProgramFrontPanel
                 DPrint.Print(0, "FrontPanel FW Version OK");
                 return 0;
             }
+            // The updater opens the panel itself.
+            if (s_FrontPanel != null)
+                s_FrontPanel.Close();
 
             SplashScreen.Url = "Updating Hardware [FP]";
             SplashScreen.AppendLogWindow("Updating Hardware [FP]");
