@@ -92,9 +92,11 @@ namespace ClearStorage
         /// from omitDirs, compared as an exact, case-sensitive string. This check runs at every
         /// level, so "Keep" spares "A\Keep" as well as "Keep", and "A\Keep" spares "A\Keep". A
         /// subfolder that holds a kept folder is not added, so it stays. Files are never skipped.
+        /// Returns true when a folder under dir was kept.
         /// </summary>
-        private static void ListFiles(string dir, List<string> listarray, string[] omitDirs)
+        private static bool ListFiles(string dir, List<string> listarray, string[] omitDirs)
         {
+            bool kept = false;
             DirectoryInfo DirInfo = new DirectoryInfo(dir);
 
             string[] s1 = Directory.GetDirectories(dir);
@@ -117,11 +119,12 @@ namespace ClearStorage
                     }
                     if(!omit)
                     {
-                        int listed = listarray.Count;
-                        ListFiles(s, listarray, omitDirs);
-                        if (listarray.Count - listed == Directory.GetFileSystemEntries(s, "*", SearchOption.AllDirectories).Length)
+                        if (ListFiles(s, listarray, omitDirs))
+                            omit = true;
+                        else
                             listarray.Add(s);
                     }
+                    kept |= omit;
                 }
             }
             {
@@ -135,6 +138,7 @@ namespace ClearStorage
                     }
                 }
             }
+            return kept;
         }
     }
 }
