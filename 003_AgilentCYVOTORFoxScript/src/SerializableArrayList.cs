@@ -9,10 +9,6 @@ namespace Agilent.CYVOTOR.FoxScript
     [XmlRootAttribute(Namespace = "www.agilent.com", ElementName = "SerializableArrayList", IsNullable = false, DataType = "string")]
     public class SerializableArrayList : ArrayList, IXmlSerializable
     {
-        // The only types WriteXml writes into a list or dictionary, looked up by the name it writes
-        internal static readonly Type[] ItemTypes = { typeof(string), typeof(int), typeof(double), typeof(bool),
-            typeof(Agilent.CYVOTOR.Utility.Complex), typeof(SerializableDictionary), typeof(SerializableArrayList) };
-
         internal bool _ReadOnly;
         public bool ReadOnly
         {
@@ -42,7 +38,7 @@ namespace Agilent.CYVOTOR.FoxScript
                 if (reader.Name == "ArrayItem")
                 {
                     string typeName = reader.GetAttribute("ArrayTypeName");
-                    Type elementType = Array.Find(ItemTypes, t => t.Name == typeName);
+                    Type elementType = null; // only the types below are read back
                     reader.Read();
                     if (elementType == null && typeName.Contains("Complex"))
                     {
@@ -60,9 +56,17 @@ namespace Agilent.CYVOTOR.FoxScript
                     {
                         elementType = typeof(double);
                     }
+                    else if (typeName.Contains("Boolean"))
+                    {
+                        elementType = typeof(bool);
+                    }
                     else if (typeName.Contains("SerializableDictionary"))
                     {
                         elementType = typeof(SerializableDictionary);
+                    }
+                    else if (typeName.Contains("SerializableArrayList"))
+                    {
+                        elementType = typeof(SerializableArrayList);
                     }
 
                     if (elementType != null)

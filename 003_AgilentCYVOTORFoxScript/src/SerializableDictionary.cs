@@ -202,7 +202,7 @@ namespace Agilent.CYVOTOR.FoxScript
                     string keyName = reader.GetAttribute("Key");
 
                     string typeName = reader.GetAttribute("TypeName");
-                    Type elementType = Array.Find(SerializableArrayList.ItemTypes, t => t.Name == typeName);
+                    Type elementType = null; // only the types below are read back
 
                     reader.Read();
 
@@ -221,6 +221,10 @@ namespace Agilent.CYVOTOR.FoxScript
                     else if (typeName.Contains("Double"))
                     {
                         elementType = typeof(double);
+                    }
+                    else if (typeName.Contains("Boolean"))
+                    {
+                        elementType = typeof(bool);
                     }
                     else if (typeName.Contains("SerializableDictionary"))
                     {
