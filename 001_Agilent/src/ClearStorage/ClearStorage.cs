@@ -97,7 +97,6 @@ namespace ClearStorage
         private static bool ListFiles(string dir, List<string> listarray, string[] omitDirs)
         {
             bool kept = false;
-            DirectoryInfo DirInfo = new DirectoryInfo(dir);
 
             string[] s1 = Directory.GetDirectories(dir);
             if (s1.Length > 0)
