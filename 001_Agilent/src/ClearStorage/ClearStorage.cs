@@ -98,10 +98,10 @@ namespace ClearStorage
         {
             bool kept = false;
 
-            string[] s1 = Directory.GetDirectories(dir);
-            if (s1.Length > 0)
+            string[] subDirs = Directory.GetDirectories(dir);
+            if (subDirs.Length > 0)
             {
-                foreach (string s in s1)
+                foreach (string subDir in subDirs)
                 {
                     bool omit = false;
                     if(omitDirs != null) 
@@ -109,7 +109,7 @@ namespace ClearStorage
                         foreach (string sub in omitDirs)
                         {
                             string oDir = Path.DirectorySeparatorChar + sub;
-                            if (s.EndsWith(oDir, StringComparison.Ordinal))
+                            if (subDir.EndsWith(oDir, StringComparison.Ordinal))
                             {
                                 omit = true;
                                 break;
@@ -118,22 +118,21 @@ namespace ClearStorage
                     }
                     if(!omit)
                     {
-                        if (ListFiles(s, listarray, omitDirs))
+                        if (ListFiles(subDir, listarray, omitDirs))
                             omit = true;
                         else
-                            listarray.Add(s);
+                            listarray.Add(subDir);
                     }
                     kept |= omit;
                 }
             }
             {
-                string[] s2 = null;
-                s2 = Directory.GetFiles(dir);
-                if (s2 != null && s2.Length > 0)
+                string[] files = Directory.GetFiles(dir);
+                if (files != null && files.Length > 0)
                 {
-                    foreach (string s in s2)
+                    foreach (string file in files)
                     {
-                        listarray.Add(s);
+                        listarray.Add(file);
                     }
                 }
             }
