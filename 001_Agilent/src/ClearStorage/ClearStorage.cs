@@ -69,7 +69,6 @@ namespace ClearStorage
                         // otherwise make FileInfo.Delete fail.
                         Finfo.Attributes = FileAttributes.Normal;
                         Finfo.Delete();
-                        Finfo = null;
                     }
                     i++;
                     // Integer percent of entries handled: with 3 entries the bar goes 33, 66, 100.
