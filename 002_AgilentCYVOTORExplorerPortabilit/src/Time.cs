@@ -299,22 +299,19 @@ namespace Agilent.CYVOTOR.Explorer.Portability
         }
 
         /// <summary>
-        /// Parses one XML definition into an object of the type argument. The type parameter is
-        /// named TimeZoneInformation, and inside this method that name hides OpenNETCF's class of
-        /// the same name. The return type, the typeof and the cast all refer to whatever type the
-        /// caller supplies. The only call passes OpenNETCF.Win32.TimeZoneInformation, reached
-        /// through the using directive, which makes the method act as a parser for that class. A
-        /// caller that passes another type gets a serializer for that type, and the call throws if
-        /// the root element does not fit that type.
+        /// Parses one XML definition into an object of type T. The only call passes
+        /// OpenNETCF.Win32.TimeZoneInformation, which makes the method act as a parser for that
+        /// class. A caller that passes another type gets a serializer for that type, and the call
+        /// throws if the root element does not fit that type.
         /// </summary>
-        private static TimeZoneInformation SerializeFromString<TimeZoneInformation>(string xml)
+        private static T SerializeFromString<T>(string xml)
         {
             // XmlSerializer expects the root element to match the type it is built for, which is
             // why each built-in string opens with a TimeZoneInformation element. The xmlns:xsi and
             // xmlns:xsd declarations on that element only bind prefixes and leave the element's
             // own namespace empty. A new serializer is constructed on every call. Stocking the
             // collection from the built-in table therefore builds one serializer per entry.
-            XmlSerializer xs = new XmlSerializer(typeof(TimeZoneInformation));
+            XmlSerializer xs = new XmlSerializer(typeof(T));
             // The XML is read as characters through a StringReader, so the encoding="utf-16" in
             // each declaration plays no part in decoding. The using block disposes the reader even
             // when Deserialize throws.
@@ -326,7 +323,7 @@ namespace Agilent.CYVOTOR.Explorer.Portability
                 // InvalidOperationException. Neither this method nor SetTimeZoneFromDisplayName
                 // catches it, so one bad built-in entry ends the whole fallback fill with an
                 // exception, leaving only the entries parsed before it in tzColl.
-                return (TimeZoneInformation)xs.Deserialize(read);
+                return (T)xs.Deserialize(read);
             }
         }
 
