@@ -48,7 +48,7 @@ namespace Agilent.CYVOTOR.Explorer.Portability
 		public override bool WaitOne()
 		{
 			Core.Wait ret = Core.WaitForSingleObject(m_win32Event, UInt32.MaxValue);
-			return ret == Core.Wait.Object ? true : false;
+			return ret == Core.Wait.Object;
 		}
 
 		/// <summary>

@@ -22,7 +22,7 @@ namespace Agilent.CYVOTOR.Explorer.Portability
                 throw new ArgumentOutOfRangeException("millisecondsTimeout must be positive");
             }
             Core.Wait ret = Core.WaitForSingleObject(handle.Handle, (UInt32)millisecondsTimeout);
-            return ret == Core.Wait.Object ? true : false;
+            return ret == Core.Wait.Object;
         }
         
         /// <summary>
