@@ -18,8 +18,7 @@ namespace Agilent.CYVOTOR.Explorer.Portability
         }
         public static void waitUsec(long usecs)
         {
-            uint uwaittime = (uint)usecs;
-            Wait.StallExecution(uwaittime);
+            Wait.StallExecution((uint)usecs);
         }
     }
 }
