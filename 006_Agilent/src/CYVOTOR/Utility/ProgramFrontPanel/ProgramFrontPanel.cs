@@ -85,12 +85,12 @@ namespace Agilent.CYVOTOR.Utility.ProgramFrontPanel
 
             filename = Path.Combine(fpFilePath, filename);
 
-            PicFrontPanelUpdater frontPanel = new PicFrontPanelUpdater(filename);
+            PicFrontPanelUpdater updater = new PicFrontPanelUpdater(filename);
 
-            frontPanel.StatusNotify += new PicFrontPanelUpdater.StatusNotifyDelegate(StatusReporter);
-            frontPanel.EraseWriteProgressNotify += new PicFrontPanelUpdater.EraseWriteProgressDelegate(ProgressReporter);
-            frontPanel.ModifyNotify += new PicFrontPanelUpdater.ModifyNotifyDelegate(ModifyEnterLeave);
-            if (frontPanel.Start() == false)
+            updater.StatusNotify += new PicFrontPanelUpdater.StatusNotifyDelegate(StatusReporter);
+            updater.EraseWriteProgressNotify += new PicFrontPanelUpdater.EraseWriteProgressDelegate(ProgressReporter);
+            updater.ModifyNotify += new PicFrontPanelUpdater.ModifyNotifyDelegate(ModifyEnterLeave);
+            if (updater.Start() == false)
             {
                 return -1;
             }
