@@ -28,7 +28,7 @@ namespace StartupShell
         static private int m_allStreamsListenerPort = 13100;
         static private SSItemCollection m_ItemCollection;
         static char[] delims = new[] { '<', '/', '>' };
-        static char[] seperators = new[] { '=' };
+        static char[] separators = new[] { '=' };
         static private string m_Platforms;
 
         [MTAThread]
@@ -79,10 +79,10 @@ namespace StartupShell
                 mS.ShowMainStatusText = true;
                 mS.ProgressBarValue = 0;
 
-                System.Windows.Forms.Timer x = new System.Windows.Forms.Timer();
-                x.Interval = 250;
-                x.Enabled = false;
-                x.Tick += new EventHandler(x_Tick);
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+                timer.Interval = 250;
+                timer.Enabled = false;
+                timer.Tick += new EventHandler(timer_Tick);
                 allStreamsTcpListener.m_StreamsReadLine += new AllStreamsTcpListener.AllStreamsInDelegate(OnScrollText);                
 
                 Application.Run(mS);
@@ -117,7 +117,7 @@ namespace StartupShell
         // Event handler routine for the timer object, each event of this timer
         // increments the counter.
         // ===========================================================================
-        static void x_Tick(object sender, EventArgs e)
+        static void timer_Tick(object sender, EventArgs e)
         {
             counter++;
         }
@@ -182,7 +182,7 @@ namespace StartupShell
             // If the input is a command, execute it
             if ((input.StartsWith("<") && input.EndsWith("/>")))
             {
-                string[] strings = input.Trim(delims).Split(seperators); // Break each command in 2 parts
+                string[] strings = input.Trim(delims).Split(separators); // Break each command in 2 parts
 
                 strings[0] = strings[0].ToUpper(); // Change command to All Caps to minimize ignored case problems.
 
@@ -266,19 +266,19 @@ namespace StartupShell
                         if (strings.Length < 2)
                             break;
 
-                        string[] inum = strings[1].Split(new char[] { ',' });
+                        string[] barArgs = strings[1].Split(new char[] { ',' });
 
-                        if (inum.Length != 2)
+                        if (barArgs.Length != 2)
                             break;
 
-                        if (inum[0].ToUpper() == "ON")
+                        if (barArgs[0].ToUpper() == "ON")
                             mS.ShowProgressBar = true;
-                        else if (inum[0].ToUpper() == "OFF")
+                        else if (barArgs[0].ToUpper() == "OFF")
                             mS.ShowProgressBar = false;
 
                         try
                         {
-                            mS.ProgressBarValue = Convert.ToInt32(inum[1]);
+                            mS.ProgressBarValue = Convert.ToInt32(barArgs[1]);
                             mS.ProgressBarEnd = 0;      // Clear the end value so there is no danger of overruning buffer
 
                         }
@@ -307,8 +307,8 @@ namespace StartupShell
                         if (strings.Length < 2)
                             break;
 
-                        string[] addchar = strings[1].Split(new char[] { ',' });
-                        mS.SetAdditionalText(addchar);
+                        string[] texts = strings[1].Split(new char[] { ',' });
+                        mS.SetAdditionalText(texts);
                         break;
                     case "PBAUTO":         // Run the progress bar automatically
                         if (strings.Length < 2)
@@ -433,12 +433,12 @@ namespace StartupShell
                 {
                     if (mS.InvokeRequired)
                     {
-                        Action<string> q = delegate(string txt)
+                        Action<string> setText = delegate(string txt)
                         {
                             mS.ScrollingText = txt;
                         };
 
-                        mS.BeginInvoke(q, input + "\n");
+                        mS.BeginInvoke(setText, input + "\n");
                     }
                     else
                     {
