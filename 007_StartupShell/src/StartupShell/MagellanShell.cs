@@ -163,7 +163,7 @@ namespace StartupShell
             set { }
         }
 
-        public MagellanShell(string startupFile,string plaforms)
+        public MagellanShell(string startupFile,string platforms)
         {
             UnloadFonts();
             LoadFonts();
@@ -171,7 +171,7 @@ namespace StartupShell
             Size originalSize = Size;
 
             m_StartupFile = startupFile;
-            m_Platforms = plaforms;
+            m_Platforms = platforms;
 
             m_EnvVars = FileSystem.PathDictionary;
             InitializeComponent();
@@ -233,18 +233,18 @@ namespace StartupShell
 
                 while (found == false)
                 {
-                    Agilent.Cdf.Api.Hardware.FrontPanel.FrontPanelObject test = null;
+                    Agilent.Cdf.Api.Hardware.FrontPanel.FrontPanelObject frontPanel = null;
                     try
                     {
-                        test = new Agilent.Cdf.Api.Hardware.FrontPanel.FrontPanelObject();
-                        test.BeginNormalOperation();
+                        frontPanel = new Agilent.Cdf.Api.Hardware.FrontPanel.FrontPanelObject();
+                        frontPanel.BeginNormalOperation();
                         found = true;
-                        test.Close();
+                        frontPanel.Close();
                     }
                     catch (Exception )
                     {
-                        if (test != null)
-                            test.Close();
+                        if (frontPanel != null)
+                            frontPanel.Close();
                         MainStatusText = "Checking for FP Presence";
                         if (count-- == 0)
                             break;
@@ -273,12 +273,12 @@ namespace StartupShell
             Thread.Sleep(5000);
             SBMAccess.RebootSystem(Platforms);
         }
-        void ProcessINIFile(Object obj)
+        void ProcessINIFile(Object file)
         {
             Regex remarkPattern = new Regex(@"^\s*\#");
-            string parpath = (string)obj;
+            string path = (string)file;
 
-            using (TextReader tr = new StreamReader(parpath))
+            using (TextReader tr = new StreamReader(path))
             {
                 string Line;
                 while ((Line = tr.ReadLine()) != null)
