@@ -11,7 +11,6 @@ using System.Threading;
 using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
 using Agilent.FieldFox.Utility;
-using ce = StartupShell.Win32;
 using Agilent.CYVOTOR.Explorer.FirmwareInstall;
 
 namespace StartupShell
@@ -302,7 +301,7 @@ namespace StartupShell
         {
 
             if (cmdtoken.Length == 0) return;
-            string cmd = cmdtoken[cmdidx].ToUpper().Trim().ToUpper();
+            string cmd = cmdtoken[cmdidx].ToUpper().Trim();
 
             StringBuilder message = new StringBuilder();
             for (int i = cmdidx; i < cmdtoken.Length; i++)
@@ -516,7 +515,7 @@ namespace StartupShell
 
         private void MagellanShell_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == (char)27)        // ESC
+            if (e.KeyChar == (char)Keys.Escape)
             {
                 m_KeysightSplash.ShowDebugOutput = !m_KeysightSplash.ShowDebugOutput;
             }
@@ -707,9 +706,7 @@ namespace StartupShell
             {
                 string fullPath = Path.Combine(Path.Combine(FileSystem.TempPath, "Fonts"), font);
 
-                bool rem = MagellanShell.RemoveFontResource(fullPath) != 0;
-
-                retval &= rem;
+                retval &= MagellanShell.RemoveFontResource(fullPath) != 0;
             }
             return retval;
         }
