@@ -23,14 +23,6 @@ namespace StartupShell
     /// </summary>    
     public class KeysightSplashControl : System.Windows.Forms.UserControl
     {
-        #region Types
-        /// <summary>
-        /// Helper delegate to use with Invoke.
-        /// </summary>
-        private delegate void ActionX();
-
-        #endregion Types
-
         #region Constants
         /// <summary>
         /// The maximum number of lines that should be displayed in the log.
@@ -441,7 +433,7 @@ namespace StartupShell
         {
  	        if(this.InvokeRequired)
             {
-                this.BeginInvoke(new ActionX(UpdateDebugLabel));
+                this.BeginInvoke(new Action(UpdateDebugLabel));
                 return;
             }
 
@@ -622,7 +614,7 @@ namespace StartupShell
         {
             if (this.InvokeRequired)
             {
-                this.BeginInvoke(new ActionX(SafeInvalidate));
+                this.BeginInvoke(new Action(SafeInvalidate));
                 return;
             }
 

@@ -638,13 +638,11 @@ namespace StartupShell
         {
             if (InvokeRequired)
             {
-                BeginInvoke(new ActionX(SafeInvalidate));
+                BeginInvoke(new Action(SafeInvalidate));
                 return;
             }
             Invalidate();
         }
-
-        delegate void ActionX();
 
         #region LogWindow
         public void AddDebugLine(string line)

@@ -69,12 +69,11 @@ namespace StartupShell
             }
         }
 
-        delegate void ActionX();
         void SafeInvalidate()
         {
             if (this.InvokeRequired)
             {
-                this.BeginInvoke(new ActionX(SafeInvalidate));
+                this.BeginInvoke(new Action(SafeInvalidate));
             }
             else
             {
