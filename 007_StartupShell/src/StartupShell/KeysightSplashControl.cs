@@ -472,8 +472,8 @@ namespace StartupShell
         /// <param name="line">A single line of debug output.</param>
         public void AddDebugLine(String line)
         {
-            string lineinefeed = "\r\n";
-            line = line.Replace(lineinefeed, "\n");
+            string crlf = "\r\n";
+            line = line.Replace(crlf, "\n");
             //if there is a line-feed at the end of the pattern, substr it out, otherwise
             if (line.EndsWith("\n"))
                 line = line.Substring(0, line.Length - 1);
@@ -834,17 +834,17 @@ namespace StartupShell
                 );
 
             //inner rectangle dark gray rectangle
-            Rectangle jkeysightbackdropinner = new Rectangle(positionRect.X,
+            Rectangle backdropInnerRect = new Rectangle(positionRect.X,
                     splashWallColorRect.Bottom,
                     boxWidth,
                     copyrightHeight);
 
 
             //bottom rectangle dark gray             
-            Rectangle jkeysightbackdrop = new Rectangle(positionRect.X,
-                    jkeysightbackdropinner.Bottom,
+            Rectangle backdropRect = new Rectangle(positionRect.X,
+                    backdropInnerRect.Bottom,
                     boxWidth,
-                    boxHeight - jkeysightbackdropinner.Bottom + positionRect.Y);
+                    boxHeight - backdropInnerRect.Bottom + positionRect.Y);
 
 
             ////rectangle to help determine location of app graphic
@@ -881,18 +881,18 @@ namespace StartupShell
 
                 FillRect(gr, splashWallColorRect, KeysightDarkGray);
                 FillRect(gr, sideWallOuterRect, KeysightLightGray);               
-                FillRect(gr, jkeysightbackdropinner, KeysightDarkGray2);
-                FillRect(gr, jkeysightbackdrop, KeysightRed);
+                FillRect(gr, backdropInnerRect, KeysightDarkGray2);
+                FillRect(gr, backdropRect, KeysightRed);
 
-                Image xxImage = m_BackgroundImage ?? StartupShell.Properties.Resources.red_fox_sm;
+                Image foxImage = m_BackgroundImage ?? StartupShell.Properties.Resources.red_fox_sm;
   
                 //draw the red fox
-                gr.DrawImage(xxImage,
+                gr.DrawImage(foxImage,
                     splashWallColorRect,
-                    new Rectangle(0, 0, xxImage.Width, xxImage.Height),
+                    new Rectangle(0, 0, foxImage.Width, foxImage.Height),
                     GraphicsUnit.Pixel);
-                if (xxImage != m_BackgroundImage)
-                    xxImage.Dispose();
+                if (foxImage != m_BackgroundImage)
+                    foxImage.Dispose();
                 int copyrightbaseline = (int)73;
                 int copyrightOffsetCorrection = 7; 
                 redboxHeight = copyrightbaseline  ;
@@ -901,8 +901,8 @@ namespace StartupShell
 
                 //currently "Keysight Technologies" logo
                 Bitmap bitmap = StartupShell.Properties.Resources.KeysightLogo;
-                int xpos = jkeysightbackdrop.Left + jkeysightbackdrop.Width/2 + (jkeysightbackdrop.Width / 2 - bitmap.Width) /2;
-                int ypos = jkeysightbackdrop.Y   + (jkeysightbackdrop.Height - bitmap.Height) /2;
+                int xpos = backdropRect.Left + backdropRect.Width/2 + (backdropRect.Width / 2 - bitmap.Width) /2;
+                int ypos = backdropRect.Y   + (backdropRect.Height - bitmap.Height) /2;
                 gr.DrawImage(bitmap, xpos, ypos);
                 bitmap.Dispose();
 
@@ -1143,8 +1143,8 @@ namespace StartupShell
         /// </summary>
         /// <param name="g"></param>
         /// <param name="progressRect"></param>
-        /// <param name="progresPercent"></param>
-        private void DrawProgress(Graphics g, Rectangle progressRect, int progresPercent)
+        /// <param name="progressPercent"></param>
+        private void DrawProgress(Graphics g, Rectangle progressRect, int progressPercent)
         {
             //black background, flush with the inner edges of the splash
             using (SolidBrush sb = new SolidBrush(ProgressBackColor))
@@ -1168,7 +1168,7 @@ namespace StartupShell
                     StringFormat format = new StringFormat();
                     format.LineAlignment = StringAlignment.Center;
                     format.Alignment = StringAlignment.Center;
-                    g.DrawString(string.Format("{0}%", progresPercent), stdFont, genericBrush, progressRect, format);
+                    g.DrawString(string.Format("{0}%", progressPercent), stdFont, genericBrush, progressRect, format);
                     format.Dispose();
                 }
             }
