@@ -893,7 +893,7 @@ namespace StartupShell
                     GraphicsUnit.Pixel);
                 if (foxImage != m_BackgroundImage)
                     foxImage.Dispose();
-                int copyrightbaseline = (int)73;
+                int copyrightbaseline = 73;
                 int copyrightOffsetCorrection = 7; 
                 redboxHeight = copyrightbaseline  ;
 
@@ -969,7 +969,7 @@ namespace StartupShell
         /// <returns></returns>
         private double GetMeasureIncrementSpacing(int boxWidth)
         {
-            return ((double)boxWidth) / 36.0;
+            return boxWidth / 36.0;
         }
 
         /// <summary>
@@ -1264,22 +1264,22 @@ namespace StartupShell
         /// <param name="e"></param>
         private void KeysightSplashControl_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue == 40) //down arrow
+            if (e.KeyValue == (int)Keys.Down)
                 CurrentDebugLineStart = CurrentDebugLineStart + 1;
             
-            if (e.KeyValue == 38) //up
+            if (e.KeyValue == (int)Keys.Up)
                 CurrentDebugLineStart = CurrentDebugLineStart - 1;
 
-            if (e.KeyValue == 34) //page down
+            if (e.KeyValue == (int)Keys.PageDown)
                 CurrentDebugLineStart = CurrentDebugLineStart + MAX_VISIBLE_DEBUG_LINES;
 
-            if (e.KeyValue == 33) //pagge up
+            if (e.KeyValue == (int)Keys.PageUp)
                 CurrentDebugLineStart = CurrentDebugLineStart - MAX_VISIBLE_DEBUG_LINES;
 
-            if (e.KeyValue == 36 || e.KeyValue == 8) //home or backspace
+            if (e.KeyValue == (int)Keys.Home || e.KeyValue == (int)Keys.Back)
                 CurrentDebugLineStart = 0;
 
-            if (e.KeyValue == 35 || e.KeyValue == 13) //end or enter
+            if (e.KeyValue == (int)Keys.End || e.KeyValue == (int)Keys.Enter)
                 CurrentDebugLineStart = int.MaxValue;
 
             if (e.KeyCode == Keys.S && e.Control) // KeyCode, as Mono's KeyValue keeps the modifiers
