@@ -644,13 +644,13 @@ namespace Agilent.FieldFox.Utility.ExtUsbControl
 
         public FT_STATUS ExtUsbOpenByNumber(string device, UInt32 baud, bool initSerial)
         {
-            UInt32 hdl;
+            UInt32 port;
 
             FT_STATUS ftStatus = FT_STATUS.FT_OTHER_ERROR;
             if (m_hPort == 0)
             {
-                hdl = UInt32.Parse(device);
-                ftStatus = FT_Open(hdl, ref m_hPort);
+                port = UInt32.Parse(device);
+                ftStatus = FT_Open(port, ref m_hPort);
             }
             if (initSerial && ftStatus == FT_STATUS.FT_OK)
             {
@@ -678,15 +678,15 @@ namespace Agilent.FieldFox.Utility.ExtUsbControl
         /// <returns></returns>
         public FT_STATUS ExtUsbOpen(string device, UInt32 baud, bool initSerial)
         {
-            UInt32 hdl;
+            UInt32 openFlag;
 
             FT_STATUS ftStatus = FT_STATUS.FT_OTHER_ERROR;
             if (m_hPort == 0)
             {
-                hdl = FT_OPEN_BY_DESCRIPTION;
+                openFlag = FT_OPEN_BY_DESCRIPTION;
 
                 byte[] b = ToBytes(device);
-                ftStatus = FT_OpenEx(b, hdl, ref m_hPort);
+                ftStatus = FT_OpenEx(b, openFlag, ref m_hPort);
             }
             if (initSerial && ftStatus == FT_STATUS.FT_OK)
             {
@@ -1027,7 +1027,7 @@ namespace Agilent.FieldFox.Utility.ExtUsbControl
             FT_STATUS ftStatus = FT_STATUS.FT_OTHER_ERROR;
             UInt32 devNum = 0;
             int i;
-            byte[] ptr = new byte[64];
+            byte[] name = new byte[64];
 
             // Determine the number of FTDI devices connected to the machine
             ftStatus = FT_ListDevices(ref devNum, null, FT_LIST_NUMBER_ONLY);
@@ -1036,15 +1036,15 @@ namespace Agilent.FieldFox.Utility.ExtUsbControl
                 for (i = 0; i < devNum; i++)
                 {
                     UInt32 ii = (UInt32)i;
-                    Array.Clear(ptr, 0, ptr.Length);
-                    ftStatus = FT_ListDevices(ii, ptr, FT_LIST_BY_INDEX | info);
+                    Array.Clear(name, 0, name.Length);
+                    ftStatus = FT_ListDevices(ii, name, FT_LIST_BY_INDEX | info);
 
                     if (ftStatus != FT_STATUS.FT_OK)
                     {
                         break;
                     }
-                    int bytecnt = Encoding.UTF8.GetCharCount(ptr);
-                    string adesc = Encoding.UTF8.GetString(ptr, 0, bytecnt);
+                    int bytecnt = Encoding.UTF8.GetCharCount(name);
+                    string adesc = Encoding.UTF8.GetString(name, 0, bytecnt);
 
                     adesc = adesc.TrimEnd('\0');
                     DevList.Add(adesc);
@@ -1073,17 +1073,17 @@ namespace Agilent.FieldFox.Utility.ExtUsbControl
 
             ft_program_data* data_ptr = &data_struct;
 
-            byte[] Man = new byte[ManufacturerFieldSize];
-            byte[] Manid = new byte[ManufacturerIDFieldSize];
-            byte[] Description_bytes = new byte[DescriptionFieldSize];
-            byte[] descid = new byte[SerialNumberFieldSize];
+            byte[] manufacturerBytes = new byte[ManufacturerFieldSize];
+            byte[] manufacturerIdBytes = new byte[ManufacturerIDFieldSize];
+            byte[] descriptionBytes = new byte[DescriptionFieldSize];
+            byte[] serialNumberBytes = new byte[SerialNumberFieldSize];
 
-            FT_STATUS ftStatus = FT_EE_ReadEx(m_hPort, data_ptr, Man, Manid, Description_bytes, descid);
+            FT_STATUS ftStatus = FT_EE_ReadEx(m_hPort, data_ptr, manufacturerBytes, manufacturerIdBytes, descriptionBytes, serialNumberBytes);
 
-            Manufacturer = System.Text.Encoding.ASCII.GetString(Man, 0, ManufacturerFieldSize).TrimEnd('\0');
-            ManufacturerID = System.Text.Encoding.ASCII.GetString(Manid, 0, ManufacturerIDFieldSize).TrimEnd('\0');
-            Description = System.Text.Encoding.ASCII.GetString(Description_bytes, 0, DescriptionFieldSize).TrimEnd('\0');
-            SerialNumber = System.Text.Encoding.ASCII.GetString(descid, 0, SerialNumberFieldSize).TrimEnd('\0');
+            Manufacturer = System.Text.Encoding.ASCII.GetString(manufacturerBytes, 0, ManufacturerFieldSize).TrimEnd('\0');
+            ManufacturerID = System.Text.Encoding.ASCII.GetString(manufacturerIdBytes, 0, ManufacturerIDFieldSize).TrimEnd('\0');
+            Description = System.Text.Encoding.ASCII.GetString(descriptionBytes, 0, DescriptionFieldSize).TrimEnd('\0');
+            SerialNumber = System.Text.Encoding.ASCII.GetString(serialNumberBytes, 0, SerialNumberFieldSize).TrimEnd('\0');
             eedata = data_struct;
             return ftStatus;
 
@@ -1233,16 +1233,16 @@ namespace Agilent.FieldFox.Utility.ExtUsbControl
                     const string Description = "FieldFox Hardware";
                     string SerialNumber = null;
 
-                    ExtUsb m_Ftdi = new ExtUsb();
-                    m_Ftdi.ExtUsbOpenByNumber("0", ExtUsb.FT_BAUD_9600);
-                    m_Ftdi.WriteEEpromData(ManufacturerStr, ManufacturerID, Description, SerialNumber);
-                    m_Ftdi.Close();
+                    ExtUsb ftdi = new ExtUsb();
+                    ftdi.ExtUsbOpenByNumber("0", ExtUsb.FT_BAUD_9600);
+                    ftdi.WriteEEpromData(ManufacturerStr, ManufacturerID, Description, SerialNumber);
+                    ftdi.Close();
                     devlist.Clear();
 
                     // re-enumerate the ports..
                     ExtUsb.ListAttachedDevices(ref devlist);
 
-                    m_Ftdi.reboot();
+                    ftdi.reboot();
                 }
             }
         }
