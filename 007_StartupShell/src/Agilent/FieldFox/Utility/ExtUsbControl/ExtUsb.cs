@@ -782,27 +782,19 @@ namespace Agilent.FieldFox.Utility.ExtUsbControl
 
         public FT_STATUS SetBitMode(byte mask, byte mode)
         {
-            FT_STATUS ftStatus = FT_STATUS.FT_OK;
-
-            ftStatus = FT_SetBitMode(m_hPort, mask, mode);
-            return ftStatus;
+            return FT_SetBitMode(m_hPort, mask, mode);
         }
 
         public FT_STATUS GetBitMode(out byte mode)
         {
-            FT_STATUS ftStatus = FT_STATUS.FT_OK;
             mode = 0x0;
-            ftStatus = FT_GetBitMode(m_hPort, ref mode);
-
-            return ftStatus;
+            return FT_GetBitMode(m_hPort, ref mode);
         }
 
         public FT_STATUS ExtUsbWriteByte(byte[] bytes, uint count)
         {
             UInt32 BytesWritten = 0;
-            FT_STATUS ftStatus = FT_STATUS.FT_OK;
-            ftStatus = FT_Write(m_hPort, bytes, count, ref BytesWritten);
-            return ftStatus;
+            return FT_Write(m_hPort, bytes, count, ref BytesWritten);
         }
 
         public FT_STATUS ExtUsbReadByte(ref byte byteVal)
@@ -810,8 +802,7 @@ namespace Agilent.FieldFox.Utility.ExtUsbControl
             byte[] byteBuf = new byte[1];
 
             UInt32 BytesRead = 0;
-            FT_STATUS ftStatus = FT_STATUS.FT_OK;
-            ftStatus = FT_Read(m_hPort, byteBuf, 1, ref BytesRead);
+            FT_STATUS ftStatus = FT_Read(m_hPort, byteBuf, 1, ref BytesRead);
             byteVal = byteBuf[0];
             return ftStatus;
         }
@@ -1035,9 +1026,8 @@ namespace Agilent.FieldFox.Utility.ExtUsbControl
             {
                 for (i = 0; i < devNum; i++)
                 {
-                    UInt32 ii = (UInt32)i;
                     Array.Clear(name, 0, name.Length);
-                    ftStatus = FT_ListDevices(ii, name, FT_LIST_BY_INDEX | info);
+                    ftStatus = FT_ListDevices((UInt32)i, name, FT_LIST_BY_INDEX | info);
 
                     if (ftStatus != FT_STATUS.FT_OK)
                     {
@@ -1151,9 +1141,7 @@ namespace Agilent.FieldFox.Utility.ExtUsbControl
                 asciiBytes.CopyTo(ASCIIArraySerialNum, 0);
             }
 
-            FT_STATUS ftStatus = FT_EE_ProgramEx(m_hPort, ptr, ASCIIArray, ASCIIArrayID, ASCIIArrayDesc, ASCIIArraySerialNum);
-
-            return ftStatus;
+            return FT_EE_ProgramEx(m_hPort, ptr, ASCIIArray, ASCIIArrayID, ASCIIArrayDesc, ASCIIArraySerialNum);
         }
         #endregion
 
@@ -1285,14 +1273,12 @@ namespace Agilent.FieldFox.Utility.ExtUsbControl
 
         public static FT_STATUS CreateDeviceInfoList(ref UInt32 numDevices)
         {
-            FT_STATUS ftStatus = FT_CreateDeviceInfoList(ref numDevices);
-            return ftStatus;
+            return FT_CreateDeviceInfoList(ref numDevices);
         }
 
         public unsafe static FT_STATUS GetDeviceInfoList(_ft_device_list_info_node* devInfoListArray, ref UInt32 numDevices)
         {
-            FT_STATUS ftStatus = FT_GetDeviceInfoList(devInfoListArray, ref numDevices);
-            return ftStatus;
+            return FT_GetDeviceInfoList(devInfoListArray, ref numDevices);
         }
 
         #region FtdiBaseClass interface
