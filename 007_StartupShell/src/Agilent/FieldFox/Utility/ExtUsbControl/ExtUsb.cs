@@ -257,25 +257,25 @@ namespace Agilent.FieldFox.Utility.ExtUsbControl
         public const UInt32 FT_OPEN_BY_SERIAL_NUMBER = 1;
         public const UInt32 FT_OPEN_BY_DESCRIPTION = 2;
 
-        public const byte FT_BITS_8 = (byte)8;
-        public const byte FT_BITS_7 = (byte)7;
-        public const byte FT_BITS_6 = (byte)6;
-        public const byte FT_BITS_5 = (byte)5;
+        public const byte FT_BITS_8 = 8;
+        public const byte FT_BITS_7 = 7;
+        public const byte FT_BITS_6 = 6;
+        public const byte FT_BITS_5 = 5;
 
-        public const byte FT_STOP_BITS_1 = (byte)0;
-        public const byte FT_STOP_BITS_1_5 = (byte)1;
-        public const byte FT_STOP_BITS_2 = (byte)2;
+        public const byte FT_STOP_BITS_1 = 0;
+        public const byte FT_STOP_BITS_1_5 = 1;
+        public const byte FT_STOP_BITS_2 = 2;
 
-        public const byte FT_PARITY_NONE = (byte)0;
-        public const byte FT_PARITY_ODD = (byte)1;
-        public const byte FT_PARITY_EVEN = (byte)2;
-        public const byte FT_PARITY_MARK = (byte)3;
-        public const byte FT_PARITY_SPACE = (byte)4;
+        public const byte FT_PARITY_NONE = 0;
+        public const byte FT_PARITY_ODD = 1;
+        public const byte FT_PARITY_EVEN = 2;
+        public const byte FT_PARITY_MARK = 3;
+        public const byte FT_PARITY_SPACE = 4;
 
-        public const ushort FT_FLOW_NONE = (ushort)0x0000;
-        public const ushort FT_FLOW_RTS_CTS = (ushort)0x0100;
-        public const ushort FT_FLOW_DTR_DSR = (ushort)0x0200;
-        public const ushort FT_FLOW_XON_XOFF = (ushort)0x0400;
+        public const ushort FT_FLOW_NONE = 0x0000;
+        public const ushort FT_FLOW_RTS_CTS = 0x0100;
+        public const ushort FT_FLOW_DTR_DSR = 0x0200;
+        public const ushort FT_FLOW_XON_XOFF = 0x0400;
 
         public const byte FT_PURGE_RX = 1;
         public const byte FT_PURGE_TX = 2;
