@@ -83,7 +83,7 @@ namespace StartupShell
         /// <summary>
         /// The maximum number of lines of debug output to display at one time.
         /// </summary>
-        private int MAX_VISIBLE_DEBUG_LINES = 26;
+        private int m_MaxVisibleDebugLines = 26;
         /// <summary>
         /// The background image filename to use for the splash.
         /// </summary>
@@ -156,7 +156,7 @@ namespace StartupShell
                 // Measure the string.
                 size = g.MeasureString("gX", m_DebugLabel.Font);
                 int debugoutputlinespacing = 2;
-                MAX_VISIBLE_DEBUG_LINES = (int)(m_DebugLabel.Height / (size.Height + debugoutputlinespacing));
+                m_MaxVisibleDebugLines = (int)(m_DebugLabel.Height / (size.Height + debugoutputlinespacing));
             }
 
             string[] fileCandidateNames = new string[] { "KeysightFFoxSplash2_640x480.png", "KeysightFFoxSplash_640x480.png" };
@@ -414,7 +414,7 @@ namespace StartupShell
             get { return m_CurrentDebugLineStart; }
             set 
             { 
-                int theValue = Math.Max(0, Math.Min(value, m_DebugLines.Count - MAX_VISIBLE_DEBUG_LINES));
+                int theValue = Math.Max(0, Math.Min(value, m_DebugLines.Count - m_MaxVisibleDebugLines));
                 if (theValue == m_CurrentDebugLineStart)
                     return; 
 
@@ -457,7 +457,7 @@ namespace StartupShell
 
             lock (m_DebugLines) // lines come from the loader thread too
                 for (int i = startLineIndex; 
-                        i < m_DebugLines.Count && i < startLineIndex + MAX_VISIBLE_DEBUG_LINES;
+                        i < m_DebugLines.Count && i < startLineIndex + m_MaxVisibleDebugLines;
                          i++)
                 {
                     sb.Append(m_DebugLines[i]);
@@ -480,12 +480,12 @@ namespace StartupShell
 
             lock (m_DebugLines)
             {
-                bool isPinnedToBottom = m_CurrentDebugLineStart >= m_DebugLines.Count - MAX_VISIBLE_DEBUG_LINES;
+                bool isPinnedToBottom = m_CurrentDebugLineStart >= m_DebugLines.Count - m_MaxVisibleDebugLines;
 
                 //now, split the lines into distinct lines as delimited by line feeds
                 m_DebugLines.AddRange(line.Split('\n'));
                 if (isPinnedToBottom)
-                    m_CurrentDebugLineStart = Math.Max(0, m_DebugLines.Count - MAX_VISIBLE_DEBUG_LINES);
+                    m_CurrentDebugLineStart = Math.Max(0, m_DebugLines.Count - m_MaxVisibleDebugLines);
             }
 
             
@@ -1271,10 +1271,10 @@ namespace StartupShell
                 CurrentDebugLineStart = CurrentDebugLineStart - 1;
 
             if (e.KeyValue == (int)Keys.PageDown)
-                CurrentDebugLineStart = CurrentDebugLineStart + MAX_VISIBLE_DEBUG_LINES;
+                CurrentDebugLineStart = CurrentDebugLineStart + m_MaxVisibleDebugLines;
 
             if (e.KeyValue == (int)Keys.PageUp)
-                CurrentDebugLineStart = CurrentDebugLineStart - MAX_VISIBLE_DEBUG_LINES;
+                CurrentDebugLineStart = CurrentDebugLineStart - m_MaxVisibleDebugLines;
 
             if (e.KeyValue == (int)Keys.Home || e.KeyValue == (int)Keys.Back)
                 CurrentDebugLineStart = 0;
@@ -1305,7 +1305,7 @@ namespace StartupShell
             int borderThickness = 1;
 
             //given the total output and the number of lines of output
-            double shownPercentage = (double)MAX_VISIBLE_DEBUG_LINES / m_DebugLines.Count;
+            double shownPercentage = (double)m_MaxVisibleDebugLines / m_DebugLines.Count;
             if (shownPercentage >= 1.0)
             {
                 //not enough lines of output to scroll yet, just return                
@@ -1316,7 +1316,7 @@ namespace StartupShell
             double scrollThumbHeight = Math.Max(8, shownPercentage * m_VScrollPanel.Height);
                         
             //the scroll thump top is proportional to the how far down the current scroll start is relative to the total number of lines.
-            double scrollThumbTop = borderThickness + ((double)CurrentDebugLineStart / (m_DebugLines.Count - MAX_VISIBLE_DEBUG_LINES)) * (m_VScrollPanel.Height - scrollThumbHeight - borderThickness);
+            double scrollThumbTop = borderThickness + ((double)CurrentDebugLineStart / (m_DebugLines.Count - m_MaxVisibleDebugLines)) * (m_VScrollPanel.Height - scrollThumbHeight - borderThickness);
             using (SolidBrush sb = new SolidBrush(Color.Black))
             {
                 e.Graphics.FillRectangle(sb, new Rectangle(borderThickness, (int)scrollThumbTop, m_VScrollPanel.Width - 2 * borderThickness, (int)scrollThumbHeight));
