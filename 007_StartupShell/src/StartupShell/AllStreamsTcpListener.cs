@@ -44,12 +44,12 @@ namespace StartupShell
             }
         }
 
-        private void ProcessClient(object client)
+        private void ProcessClient(object state)
         {
-            TcpClient _client = (TcpClient)client;
+            TcpClient client = (TcpClient)state;
             try
             {
-                using (NetworkStream netStrm = _client.GetStream())
+                using (NetworkStream netStrm = client.GetStream())
                 {
                     StreamReader strmReader = new StreamReader(netStrm);
                     bool isContinue = true;
@@ -80,7 +80,7 @@ namespace StartupShell
             }
             finally
             {
-                if (_client != null) _client.Close();
+                if (client != null) client.Close();
             }
         }
     }
