@@ -1572,30 +1572,30 @@ namespace Agilent.FieldFox.Utility.ExtUsbControl
         /// <returns></returns>
         public string ReadLine()
         {
-            byte[] cc = new byte[1];
+            byte[] buf = new byte[1];
             StringBuilder str = new StringBuilder();
             int cnt = 0;
-            bool r = false;
+            bool afterReturn = false;
 
             do
             {
-                cnt = Read(cc, 0, 1);
+                cnt = Read(buf, 0, 1);
                 if (cnt > 0)
                 {
-                    str.Append((char)cc[0]);
+                    str.Append((char)buf[0]);
 
-                    if (cc[0] == '\r')
+                    if (buf[0] == '\r')
                     {
-                        r = true;
+                        afterReturn = true;
                     }
-                    else if (r && cc[0] == '\n')
+                    else if (afterReturn && buf[0] == '\n')
                     {
                         string s = str.ToString();
                         return s.Substring(0, s.Length - 2);
                     }
                     else
                     {
-                        r = false;
+                        afterReturn = false;
                     }
                 }
             } while (cnt > 0);
