@@ -919,8 +919,7 @@ namespace StartupShell
                 ypos = (int)(positionRect.Y + boxHeight * ((421 - positionRect.Y) / 404.0f));
                 gr.DrawImage(bitmap, xpos, ypos);
                 bitmap.Dispose();
-                Rectangle copyrightRect = new Rectangle(positionRect.X + boxWidth / 30, ypos, boxWidth, boxHeight / 20);
-                m_CopyrightRect = copyrightRect;
+                m_CopyrightRect = new Rectangle(positionRect.X + boxWidth / 30, ypos, boxWidth, boxHeight / 20);
                 
 
                 
