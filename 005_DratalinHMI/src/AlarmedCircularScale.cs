@@ -203,7 +203,7 @@ namespace Dratalin.HMI
             Pen tickPen = new Pen(m_minorTickColor);
             if (m_minorTickCount == 9)
             {
-                Pen blackPen = new Pen(m_majorTickColor);
+                Pen majorTickPen = new Pen(m_majorTickColor);
                 for(int i = 0; i < tickCount; i++)
                 {
                     p = CalculatePointOnScale(tickRadius, currentAngle, centerPoint);
@@ -212,7 +212,7 @@ namespace Dratalin.HMI
                     if (left == 0)
                     {
                         p2 = CalculatePointOnScale(tickRadius + (1.5f * tickLength), currentAngle, centerPoint);
-                        g.DrawLine(blackPen, p.X, p.Y, p2.X, p2.Y);
+                        g.DrawLine(majorTickPen, p.X, p.Y, p2.X, p2.Y);
                         currentAngle += angleStep;
                     }
                     else
@@ -222,7 +222,7 @@ namespace Dratalin.HMI
                         currentAngle += angleStep;
                     }
                 }
-                blackPen.Dispose();
+                majorTickPen.Dispose();
             }
             else
             {
@@ -248,16 +248,16 @@ namespace Dratalin.HMI
             float currentAngle = m_minAngle;
             float angleStep = m_range / ((float)m_majorTickCount - 1.0f);
             Point p, p2;
-            Pen blackPen = new Pen(m_majorTickColor);
+            Pen majorTickPen = new Pen(m_majorTickColor);
             for (int i = 0; i < m_majorTickCount; i++)
             {
                 p = CalculatePointOnScale(tickRadius, currentAngle, centerPoint);
                 p2 = CalculatePointOnScale(tickRadius + tickLength, currentAngle, centerPoint);
-                g.DrawLine(blackPen, p.X, p.Y, p2.X, p2.Y);
+                g.DrawLine(majorTickPen, p.X, p.Y, p2.X, p2.Y);
                 currentAngle += angleStep; // Increment the angle
             }
 
-            blackPen.Dispose();
+            majorTickPen.Dispose();
         }
 
         protected override void DrawLabels(Graphics g, 
