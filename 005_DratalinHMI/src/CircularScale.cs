@@ -44,7 +44,7 @@ namespace Dratalin.HMI
             m_minAngle = 30.0f * m_startPosition - 90.0f;
             m_maxAngle = 30.0f * m_stopPosition - 90.0f;
 
-            m_range = 360.0f - (float)System.Math.Abs(m_minAngle - m_maxAngle);
+            m_range = 360.0f - System.Math.Abs(m_minAngle - m_maxAngle);
 
             m_majorTickCount = 11;
             m_minorTickCount = 0;
@@ -79,7 +79,7 @@ namespace Dratalin.HMI
             m_minAngle = 30.0f * m_startPosition - 90.0f;
             m_maxAngle = 30.0f * m_stopPosition - 90.0f;
 
-            m_range = 360.0f - (float)System.Math.Abs(m_minAngle - m_maxAngle);
+            m_range = 360.0f - System.Math.Abs(m_minAngle - m_maxAngle);
 
             m_font = labelFont;
             m_labelPrecision = precision;
@@ -110,7 +110,7 @@ namespace Dratalin.HMI
             m_minAngle = 30.0f * m_startPosition - 90.0f;
             m_maxAngle = 30.0f * m_stopPosition - 90.0f;
 
-            m_range = 360.0f - (float)System.Math.Abs(m_minAngle - m_maxAngle);
+            m_range = 360.0f - System.Math.Abs(m_minAngle - m_maxAngle);
 
             m_font = labelFont;
             m_labelPrecision = precision;
@@ -140,7 +140,7 @@ namespace Dratalin.HMI
             m_minAngle = 30.0f * m_startPosition - 90.0f;
             m_maxAngle = 30.0f * m_stopPosition - 90.0f;
 
-            m_range = 360.0f - (float)System.Math.Abs(m_minAngle - m_maxAngle);
+            m_range = 360.0f - System.Math.Abs(m_minAngle - m_maxAngle);
 
             m_font = labelFont;
             m_labelPrecision = precision;
@@ -250,7 +250,7 @@ namespace Dratalin.HMI
                 }
                 else
                 {
-                    m_range = 360.0f - (float)System.Math.Abs(m_minAngle - m_maxAngle);
+                    m_range = 360.0f - System.Math.Abs(m_minAngle - m_maxAngle);
                 }
             }
 		}
@@ -277,7 +277,7 @@ namespace Dratalin.HMI
                 }
                 else
                 {
-                    m_range = 360.0f - (float)System.Math.Abs(m_minAngle - m_maxAngle);
+                    m_range = 360.0f - System.Math.Abs(m_minAngle - m_maxAngle);
                 }
             }
 		}
@@ -625,10 +625,10 @@ namespace Dratalin.HMI
                 tempAngle -= 360.0f;
 
             double angleInRadians = tempAngle * (Math.PI / 180.0);
-            double cosAngle = (double)System.Math.Cos(angleInRadians);
-            double sinAngle = (double)System.Math.Sin(angleInRadians);
-            point.X = (int)((double)centerPoint.X + ((double)radius * cosAngle));
-            point.Y = (int)((double)centerPoint.Y + ((double)radius * sinAngle));
+            double cosAngle = System.Math.Cos(angleInRadians);
+            double sinAngle = System.Math.Sin(angleInRadians);
+            point.X = (int)(centerPoint.X + (radius * cosAngle));
+            point.Y = (int)(centerPoint.Y + (radius * sinAngle));
 
             return point;
         }
@@ -649,7 +649,7 @@ namespace Dratalin.HMI
 
                 for (int i = 1; i <= m_majorTickCount-2; i++)
                 {
-                    double value = (double)((decimal)i * ((m_maxValue - m_minValue) / (m_majorTickCount - 1)));
+                    double value = (double)(i * ((m_maxValue - m_minValue) / (m_majorTickCount - 1)));
                     value += (double)m_minValue;
                     stLabel = string.Format(stX, value);
                     m_defaultLabels.Add(new TickLabel(value, stLabel ));
