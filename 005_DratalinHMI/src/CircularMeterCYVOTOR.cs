@@ -1343,7 +1343,7 @@ namespace Dratalin.HMI
 
         protected float CalculatePointerAngle(double value)
         {
-            double tempValue = (double)((value - (double)m_scale.minValue) / (double)(m_scale.maxValue - m_scale.minValue));
+            double tempValue = (value - (double)m_scale.minValue) / (double)(m_scale.maxValue - m_scale.minValue);
             float tempRange = (float)tempValue * this.m_scale.Range;
             float angle = tempRange + this.m_scale.MinAngle;
 
@@ -1361,7 +1361,7 @@ namespace Dratalin.HMI
                 tempAngle = angle - 360;
             }
 
-            float radianAngle = (float)m_scale.DegreesToRadians(tempAngle);
+            float radianAngle = m_scale.DegreesToRadians(tempAngle);
 
             float cos = (float)Math.Cos(radianAngle);
             float sin = (float)Math.Sin(radianAngle);
