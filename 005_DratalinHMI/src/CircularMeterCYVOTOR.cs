@@ -907,8 +907,7 @@ namespace Dratalin.HMI
         {
             string precString = string.Format("0:f{0}", 2);
             string displayString = "{" + precString + "}";
-            string text = string.Format(displayString, value);
-            return (text);
+            return string.Format(displayString, value);
         }
 
         #endregion
@@ -1132,8 +1131,7 @@ namespace Dratalin.HMI
             Rectangle displayRect = base.ClientRectangle;
             int width =20+ ((displayRect.X + displayRect.Width) / 2);
             Font Unitfont = new Font(System.Drawing.FontFamily.GenericSerif, 22, FontStyle.Bold);
-            SizeF size = new SizeF();
-            size = g.MeasureString(PM_UnitNotation, Unitfont);
+            SizeF size = g.MeasureString(PM_UnitNotation, Unitfont);
             displayRect.X = width-15;
             displayRect.Y = rect0.Bottom - (int)size.Height - 40;
             g.DrawString(PM_UnitNotation, Unitfont, UnitBrush, displayRect);
@@ -1310,8 +1308,7 @@ namespace Dratalin.HMI
 
             // Draw rectangle for debug indication
             Pen pDebug = new Pen(Color.LightGray);
-            SizeF sz = new SizeF();
-            sz = g.MeasureString(val, m_displayValue.Font);
+            SizeF sz = g.MeasureString(val, m_displayValue.Font);
             m_displayValue.Rectangle.Height = (int)sz.Height + 2;
             g.DrawRectangle(pDebug, m_displayValue.Rectangle);
             pDebug.Dispose();
