@@ -618,7 +618,6 @@ namespace Dratalin.HMI
 
 		public void DrawVectorVoltmeterOutputValue(Graphics g, Rectangle clientRectangle, double[] output, string[] unit, Font numericFont, Font terminatorFont, Font DisplayIndicatorFont, System.Drawing.Brush textBrush, bool isLogMag, bool printPhase, string[] VVMBoxTitleString, int res) {
 			int[] outputResolution = {res, res};
-			string[] localVVMTitle = VVMBoxTitleString;
 			if(!isLogMag) {
 				for(int i = 0; i < unit.Length; i++)
 					unit[i] = "";
@@ -669,7 +668,7 @@ namespace Dratalin.HMI
 
 				gxOffset.X = (int)(sizeTitles.Width * ratioSpacing);
 				gxOffset.Y = (int)(-sizeTitles.Height);
-				DrawVVMStrings(g, rect, localVVMTitle[k], xyMargin, gxOffset, DisplayIndicatorFont, textBrush, textVAlign );
+				DrawVVMStrings(g, rect, VVMBoxTitleString[k], xyMargin, gxOffset, DisplayIndicatorFont, textBrush, textVAlign );
 				gxOffset.X = gxOffset.Y = 0;
 			}
 			textVAlign.Dispose();
@@ -687,8 +686,7 @@ namespace Dratalin.HMI
 
 		public void DrawVVMFreqValue(Graphics g, Rectangle clientRectangle, double freqValue, string freqUnit, Font numericFont, Brush textBrush) {
 			Rectangle rect = clientRectangle;
-			SizeF freqSize = new SizeF();
-			freqSize = g.MeasureString("Freq", numericFont);
+			SizeF freqSize = g.MeasureString("Freq", numericFont);
 			// convert the frequency value to a string
 			string FreqOutString = GetDisplayValue(freqValue,6);
 			FreqOutString = "f = " + FreqOutString + " " + freqUnit;
