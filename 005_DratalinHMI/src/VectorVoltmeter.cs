@@ -206,17 +206,17 @@ namespace Dratalin.HMI
 						if(rank == 1) {
 							// Calculate the average
 							int arrayLength = valueArray.Length;
-							double valueAverage = 0.0;
+							double valueSum = 0.0;
 							for(int aryIdx = 0; aryIdx < arrayLength; ++aryIdx) {
 								try {
-									valueAverage = valueAverage + (double)Convert.ChangeType(valueArray.GetValue(aryIdx), TypeCode.Double);
+									valueSum = valueSum + (double)Convert.ChangeType(valueArray.GetValue(aryIdx), TypeCode.Double);
 								} catch {
 									arrayLength = aryIdx;
 									break;
 								}
 							}
 							if(arrayLength > 0)
-								m_value = valueAverage / (double)arrayLength;
+								m_value = valueSum / (double)arrayLength;
 						}
 					} else {
 						try {
@@ -487,9 +487,9 @@ namespace Dratalin.HMI
 		/// a string with specified resolution.
 		/// </summary>
 		protected string GetDisplayValue(double value, int NumRes) {
-			int l = 5 + NumRes;
-			string s_string = string.Format("{{0,{0}:f{1}}}", l, NumRes);
-			return string.Format(s_string, value);
+			int width = 5 + NumRes;
+			string format = string.Format("{{0,{0}:f{1}}}", width, NumRes);
+			return string.Format(format, value);
 		}
 		#endregion
 
