@@ -77,11 +77,9 @@ namespace Dratalin.HMI {
 			trivertex[1] = new TRIVERTEX(Rectangle.Right, Rectangle.Bottom, EndColor);
 			GRADIENT_RECT[] Gradient_Rectangle = new GRADIENT_RECT[] { new GRADIENT_RECT(GRADIENT_FILL_RECT_H, GRADIENT_FILL_RECT_V) };
 			IntPtr hdc = IntPtr.Zero;
-			bool success;
 			try {
 				hdc = Graphics.GetHdc();
-				success = GradientFill(hdc, trivertex, (uint)trivertex.Length, Gradient_Rectangle, (uint)Gradient_Rectangle.Length, Vertical ? GRADIENT_FILL_RECT_V : GRADIENT_FILL_RECT_H);			
-				return success;
+				return GradientFill(hdc, trivertex, (uint)trivertex.Length, Gradient_Rectangle, (uint)Gradient_Rectangle.Length, Vertical ? GRADIENT_FILL_RECT_V : GRADIENT_FILL_RECT_H);
 			} catch {
 				return false;
 			} finally {
@@ -97,11 +95,9 @@ namespace Dratalin.HMI {
 			trivertex[1] = new TRIVERTEX(Rectangle.Right, Rectangle.Bottom, EndColor);
 			GRADIENT_RECT[] Gradient_Rectangle = new GRADIENT_RECT[] { new GRADIENT_RECT(GRADIENT_FILL_RECT_H, GRADIENT_FILL_RECT_V) };
 			IntPtr hdc = IntPtr.Zero;
-			bool success;
 			try {
 				hdc = Graphics.GetHdc();
-				success = GradientFill32(hdc, trivertex, (uint)trivertex.Length, Gradient_Rectangle, (uint)Gradient_Rectangle.Length, Vertical ? GRADIENT_FILL_RECT_V : GRADIENT_FILL_RECT_H);			
-				return success;
+				return GradientFill32(hdc, trivertex, (uint)trivertex.Length, Gradient_Rectangle, (uint)Gradient_Rectangle.Length, Vertical ? GRADIENT_FILL_RECT_V : GRADIENT_FILL_RECT_H);
 			} catch {
 				return false;
 			} finally {
