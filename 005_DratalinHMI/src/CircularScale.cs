@@ -38,8 +38,8 @@ namespace Dratalin.HMI
             m_minValue = (decimal)0.0;
             m_maxValue = (decimal)10.0;
 
-            m_startPosition = 7;
-            m_stopPosition = 5;
+            m_startPosition = (int)Position.SevenOClock;
+            m_stopPosition = (int)Position.FiveOClock;
 
             m_minAngle = 30.0f * m_startPosition - 90.0f;
             m_maxAngle = 30.0f * m_stopPosition - 90.0f;
@@ -73,8 +73,8 @@ namespace Dratalin.HMI
                                                        // and ending label. But there are only m_majorTickCount-1 line segments drawn.
             m_minorTickCount = minorTickCount;
             
-            m_startPosition = 7;
-            m_stopPosition = 5;
+            m_startPosition = (int)Position.SevenOClock;
+            m_stopPosition = (int)Position.FiveOClock;
 
             m_minAngle = 30.0f * m_startPosition - 90.0f;
             m_maxAngle = 30.0f * m_stopPosition - 90.0f;
@@ -104,8 +104,8 @@ namespace Dratalin.HMI
             m_majorTickCount = tickCount + 2;     // This is really the number of label displayed plus the beginning and
                                            // and ending label. But there are only m_majorTickCount-1 line segments drawn.
             m_minorTickCount = 0;
-            m_startPosition = 7;
-            m_stopPosition = 5;
+            m_startPosition = (int)Position.SevenOClock;
+            m_stopPosition = (int)Position.FiveOClock;
 
             m_minAngle = 30.0f * m_startPosition - 90.0f;
             m_maxAngle = 30.0f * m_stopPosition - 90.0f;
@@ -134,8 +134,8 @@ namespace Dratalin.HMI
                                                        // and ending label. But there are only m_majorTickCount-1 line segments drawn.
             m_minorTickCount = minorTickCount;
 
-            m_startPosition = 7;
-            m_stopPosition = 5;
+            m_startPosition = (int)Position.SevenOClock;
+            m_stopPosition = (int)Position.FiveOClock;
 
             m_minAngle = 30.0f * m_startPosition - 90.0f;
             m_maxAngle = 30.0f * m_stopPosition - 90.0f;
