@@ -949,9 +949,9 @@ namespace Dratalin.HMI
                 //Set the size of the meter.
                 rect.Inflate(scaleStretch / 2, scaleStretch / 2);
 
-                int centerx = rect.Width / 2;
+                int halfWidth = rect.Width / 2;
 
-                m_scale.Draw(g, centerx, rect, Color.White);
+                m_scale.Draw(g, halfWidth, rect, Color.White);
 
                 //Save the old value to know where to erase the last indicator.
                 m_oldValue = m_internalValue;
@@ -1170,9 +1170,9 @@ namespace Dratalin.HMI
             m_scale.MinorTickColor = minorTickColor;
             m_scale.MajorTickColor = scaleColor;
 
-            int centerx = rect.Width / 2;
+            int halfWidth = rect.Width / 2;
 
-            m_scale.Draw(g, centerx, rect, scaleColor);
+            m_scale.Draw(g, halfWidth, rect, scaleColor);
 
             m_oldValue = m_internalValue;
 
