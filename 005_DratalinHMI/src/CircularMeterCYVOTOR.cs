@@ -13,7 +13,7 @@ namespace Dratalin.HMI
         private Container components;
         private int m_MeterFaceYBottom;
         private int m_MeterFaceXLeft;
-        private int m_MeterFaceXright;
+        private int m_MeterFaceXRight;
         private int m_SecurityLevel;
         protected BorderStyle m_BorderStyle = BorderStyle.Fixed3D;
         protected Color m_BorderColor = Color.Black;
@@ -1125,7 +1125,7 @@ namespace Dratalin.HMI
 
             m_MeterFaceYBottom = rect0.Y + rect0.Height;
             m_MeterFaceXLeft = rect0.Left;
-            m_MeterFaceXright = rect0.Right;
+            m_MeterFaceXRight = rect0.Right;
 
             //Draw the meter unit notation
             Rectangle displayRect = base.ClientRectangle;
