@@ -68,7 +68,7 @@ namespace Dratalin.HMI
 			// Constraints
 			m_majorTickCount = majorTickCount + 2;	
 			// This is really the number of label displayed plus the beginning and
-			// and ending label. But there are only m_nMajor-1 line segments drawn.
+			// and ending label. But there are only m_majorTickCount-1 line segments drawn.
 			m_minorTickCount = minorTickCount;
 			m_startPosition = startPosition;
 			m_stopPosition = stopPosition;
