@@ -34,40 +34,39 @@ namespace Agilent.CYVOTOR.Utility.Serialization
       int inBufLen = inArray.Length;
       int base64StringLen = GetBase64StringLen(inBufLen, options);
       StringBuilder stringBuilder = new StringBuilder(base64StringLen);
-      // flag is set when InsertLineBreaks is requested. num counts the characters written since
-      // the last break.
-      bool flag = (options & Base64FormattingOptions.InsertLineBreaks) == Base64FormattingOptions.InsertLineBreaks;
-      int num = 0;
+      // lineLength counts the characters written since the last break.
+      bool insertLineBreaks = (options & Base64FormattingOptions.InsertLineBreaks) == Base64FormattingOptions.InsertLineBreaks;
+      int lineLength = 0;
       // Each pass uses up to three bytes and always emits four characters. For example, 0x4D 0x61
       // takes the two-byte branch: 0x4D >> 2 = 19 gives T, (0x4D << 4 & 63) | (0x61 >> 4) = 16 | 6
       // = 22 gives W, and 0x61 << 2 & 63 = 4 gives E. One pad follows, giving TWE=.
       for (int i = 0; i < inBufLen; i += 3)
       {
-        int num2 = inBufLen - i;
-        if (num2 >= 3)
+        int bytesLeft = inBufLen - i;
+        if (bytesLeft >= 3)
         {
           stringBuilder.Append(base64Table[(int)(inArray[i] >> 2 & 63)]);
           stringBuilder.Append(base64Table[(int)(inArray[i] << 4 & 63 | inArray[i + 1] >> 4 & 63)]);
           stringBuilder.Append(base64Table[(int)(inArray[i + 1] << 2 & 63 | inArray[i + 2] >> 6 & 63)]);
           stringBuilder.Append(base64Table[(int)(inArray[i + 2] & 63)]);
-          num += 4;
+          lineLength += 4;
           // A break follows every 76 characters, which is 57 input bytes. It is added only when
           // more than these three bytes remained, so the text never ends with a break.
-          if (flag && num % 76 == 0 && num2 > 3)
+          if (insertLineBreaks && lineLength % 76 == 0 && bytesLeft > 3)
           {
             stringBuilder.Append('\r');
             stringBuilder.Append('\n');
-            num = 0;
+            lineLength = 0;
           }
         }
-        else if (num2 == 2)
+        else if (bytesLeft == 2)
         {
           stringBuilder.Append(base64Table[(int)(inArray[i] >> 2 & 63)]);
           stringBuilder.Append(base64Table[(int)(inArray[i] << 4 & 63 | inArray[i + 1] >> 4 & 63)]);
           stringBuilder.Append(base64Table[(int)(inArray[i + 1] << 2 & 63)]);
           stringBuilder.Append(base64Table[64]);
         }
-        else if (num2 == 1)
+        else if (bytesLeft == 1)
         {
           stringBuilder.Append(base64Table[(int)(inArray[i] >> 2 & 63)]);
           stringBuilder.Append(base64Table[(int)(inArray[i] << 4 & 63)]);
@@ -82,18 +81,18 @@ namespace Agilent.CYVOTOR.Utility.Serialization
     {
       // Counts three-byte groups, rounding a partial group up, at four characters per group. Empty
       // input gives 0.
-      int num = inBufLen / 3;
-      int num2;
+      int fullGroups = inBufLen / 3;
+      int partialGroup;
       if (inBufLen % 3 == 0)
       {
-        num2 = 0;
+        partialGroup = 0;
       }
       else
       {
-        num2 = 1;
+        partialGroup = 1;
       }
-      int num3 = (num + num2) * 4;
-      int result = num3;
+      int charCount = (fullGroups + partialGroup) * 4;
+      int result = charCount;
       if (result == 0)
       {
         return 0;
@@ -103,12 +102,12 @@ namespace Agilent.CYVOTOR.Utility.Serialization
         // Allows one CRLF per full 76-character line, except after the last line. 57 bytes give 76
         // characters and no break. 58 bytes give 80 characters plus 2, which is 82 and matches
         // what ToBase64String writes.
-        int num4 = num3 / 76;
-        if (num3 % 76 == 0)
+        int lineBreaks = charCount / 76;
+        if (charCount % 76 == 0)
         {
-          num4--;
+          lineBreaks--;
         }
-        result += num4 * 2;
+        result += lineBreaks * 2;
       }
       return result;
     }
