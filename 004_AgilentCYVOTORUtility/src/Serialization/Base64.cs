@@ -52,7 +52,7 @@ namespace Agilent.CYVOTOR.Utility.Serialization
           lineLength += 4;
           // A break follows every 76 characters, which is 57 input bytes. It is added only when
           // more than these three bytes remained, so the text never ends with a break.
-          if (insertLineBreaks && lineLength % 76 == 0 && bytesLeft > 3)
+          if (insertLineBreaks && lineLength % LineFeedBreak == 0 && bytesLeft > 3)
           {
             stringBuilder.Append('\r');
             stringBuilder.Append('\n');
@@ -102,8 +102,8 @@ namespace Agilent.CYVOTOR.Utility.Serialization
         // Allows one CRLF per full 76-character line, except after the last line. 57 bytes give 76
         // characters and no break. 58 bytes give 80 characters plus 2, which is 82 and matches
         // what ToBase64String writes.
-        int lineBreaks = charCount / 76;
-        if (charCount % 76 == 0)
+        int lineBreaks = charCount / LineFeedBreak;
+        if (charCount % LineFeedBreak == 0)
         {
           lineBreaks--;
         }
