@@ -45,10 +45,10 @@ namespace Agilent.CYVOTOR.Utility.Serialization
         int bytesLeft = inBufLen - i;
         if (bytesLeft >= 3)
         {
-          stringBuilder.Append(base64Table[(int)(inArray[i] >> 2 & 63)]);
-          stringBuilder.Append(base64Table[(int)(inArray[i] << 4 & 63 | inArray[i + 1] >> 4 & 63)]);
-          stringBuilder.Append(base64Table[(int)(inArray[i + 1] << 2 & 63 | inArray[i + 2] >> 6 & 63)]);
-          stringBuilder.Append(base64Table[(int)(inArray[i + 2] & 63)]);
+          stringBuilder.Append(base64Table[inArray[i] >> 2 & 63]);
+          stringBuilder.Append(base64Table[inArray[i] << 4 & 63 | inArray[i + 1] >> 4 & 63]);
+          stringBuilder.Append(base64Table[inArray[i + 1] << 2 & 63 | inArray[i + 2] >> 6 & 63]);
+          stringBuilder.Append(base64Table[inArray[i + 2] & 63]);
           lineLength += 4;
           // A break follows every 76 characters, which is 57 input bytes. It is added only when
           // more than these three bytes remained, so the text never ends with a break.
@@ -61,15 +61,15 @@ namespace Agilent.CYVOTOR.Utility.Serialization
         }
         else if (bytesLeft == 2)
         {
-          stringBuilder.Append(base64Table[(int)(inArray[i] >> 2 & 63)]);
-          stringBuilder.Append(base64Table[(int)(inArray[i] << 4 & 63 | inArray[i + 1] >> 4 & 63)]);
-          stringBuilder.Append(base64Table[(int)(inArray[i + 1] << 2 & 63)]);
+          stringBuilder.Append(base64Table[inArray[i] >> 2 & 63]);
+          stringBuilder.Append(base64Table[inArray[i] << 4 & 63 | inArray[i + 1] >> 4 & 63]);
+          stringBuilder.Append(base64Table[inArray[i + 1] << 2 & 63]);
           stringBuilder.Append(base64Table[64]);
         }
         else if (bytesLeft == 1)
         {
-          stringBuilder.Append(base64Table[(int)(inArray[i] >> 2 & 63)]);
-          stringBuilder.Append(base64Table[(int)(inArray[i] << 4 & 63)]);
+          stringBuilder.Append(base64Table[inArray[i] >> 2 & 63]);
+          stringBuilder.Append(base64Table[inArray[i] << 4 & 63]);
           stringBuilder.Append(base64Table[64]);
           stringBuilder.Append(base64Table[64]);
         }
