@@ -92,8 +92,7 @@ namespace Agilent.CYVOTOR.Utility.Serialization
         partialGroup = 1;
       }
       int charCount = (fullGroups + partialGroup) * 4;
-      int result = charCount;
-      if (result == 0)
+      if (charCount == 0)
       {
         return 0;
       }
@@ -107,9 +106,9 @@ namespace Agilent.CYVOTOR.Utility.Serialization
         {
           lineBreaks--;
         }
-        result += lineBreaks * 2;
+        charCount += lineBreaks * 2;
       }
-      return result;
+      return charCount;
     }
   }
 }
