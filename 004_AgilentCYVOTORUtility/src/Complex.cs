@@ -161,7 +161,7 @@ namespace Agilent.CYVOTOR.Utility
     {
       // Scales by the reciprocal. A zero divisor therefore gives infinite parts, or NaN where a
       // part is zero, unlike the complex-divisor case.
-      return (Complex)(arg1 * (1.0/arg2));
+      return arg1 * (1.0/arg2);
     }
     public static Complex operator /(double arg1, Complex arg2)
     {

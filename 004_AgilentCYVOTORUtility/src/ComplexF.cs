@@ -141,7 +141,7 @@ namespace Agilent.CYVOTOR.Utility
     public static ComplexF operator /(ComplexF arg1, float arg2)
     {
       // A zero divisor makes the reciprocal infinite, so the parts come out infinite or NaN.
-      return (ComplexF)(arg1 * (1.0F/arg2));
+      return arg1 * (1.0F/arg2);
     }
     public static ComplexF operator /(float arg1, ComplexF arg2)
     {
@@ -236,8 +236,8 @@ namespace Agilent.CYVOTOR.Utility
       float[] fvals = new float[cpxVals.Length * 2];
       for (int i = 0, j = 0; i < cpxVals.Length; i++, j += 2)
       {
-        fvals[j] = (float)(cpxVals[i].Real);
-        fvals[j + 1] = (float)(cpxVals[i].Imaginary);
+        fvals[j] = cpxVals[i].Real;
+        fvals[j + 1] = cpxVals[i].Imaginary;
       }
       return fvals;
     }
