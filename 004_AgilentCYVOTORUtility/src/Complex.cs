@@ -34,17 +34,17 @@ namespace Agilent.CYVOTOR.Utility
 
     /// <summary>
     /// Returns the principal root. The real part is sqrt((|c| + a) / 2), and the imaginary part
-    /// takes the sign of b, because half of root 2 times sqrt(x) equals sqrt(x / 2). magSqu holds
-    /// |c|, not its square. For (3, 4), |c| = 5 gives (2, 1). (-4, 0) gives (0, 2).
+    /// takes the sign of b, because half of root 2 times sqrt(x) equals sqrt(x / 2). For (3, 4),
+    /// |c| = 5 gives (2, 1). (-4, 0) gives (0, 2).
     /// </summary>
     public static Complex Sqrt(Complex c)
     {
       double a=c.re;
       double b=c.im;
-      double magSqu = Math.Sqrt(a*a + b*b);
-      int i = (b < 0) ? -1 : 1;
-      c.re = (_halfOfRoot2 * Math.Sqrt(magSqu + a));
-      c.im = (_halfOfRoot2 * i * Math.Sqrt(magSqu - a));
+      double mag = Math.Sqrt(a*a + b*b);
+      int sign = (b < 0) ? -1 : 1;
+      c.re = (_halfOfRoot2 * Math.Sqrt(mag + a));
+      c.im = (_halfOfRoot2 * sign * Math.Sqrt(mag - a));
       return c;
     }
 
