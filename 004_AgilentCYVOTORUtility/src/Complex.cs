@@ -215,8 +215,7 @@ namespace Agilent.CYVOTOR.Utility
 
     public double Arg2()
     {
-      double angle = (180.0 / Math.PI) * Math.Atan2(im, re);
-      return angle;
+      return (180.0 / Math.PI) * Math.Atan2(im, re);
     }
 
     public double Phase()
