@@ -69,21 +69,21 @@ namespace Agilent.CYVOTOR.Utility
                 }
             }
 
-            int num;
+            int remaining;
             // Each item of b takes one from its count, and a count that reaches zero is removed.
             // For a = {x,x,y} and b = {x,y,y}, the second y is no longer found, so the result is
             // false.
             foreach (T v in b)
             {
-                if (dict.TryGetValue(v, out num))
+                if (dict.TryGetValue(v, out remaining))
                 {
-                    if (num == 1)
+                    if (remaining == 1)
                     {
                         dict.Remove(v);
                     }
                     else
                     {
-                        dict[v] = --num;
+                        dict[v] = --remaining;
                     }
                 }
                 else
