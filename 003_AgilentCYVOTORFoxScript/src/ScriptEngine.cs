@@ -30,10 +30,10 @@ namespace Agilent.CYVOTOR.FoxScript
             Globals.Add(globalObj);
         }
 
-        public ScriptEngine(IInterpreterListener listenter, IHostInterpreter hostInterpreter, string name) 
+        public ScriptEngine(IInterpreterListener listener, IHostInterpreter hostInterpreter, string name) 
         {
             TheInterpreter = new Interpreter();
-            TheInterpreter.listener = listenter;
+            TheInterpreter.listener = listener;
             TheInterpreter.HostInterpreter = hostInterpreter;
             TheInterpreter.Engine = this;
             TheInterpreter.HostInterpreter.Engine = this;
