@@ -5,38 +5,38 @@ namespace Agilent.CYVOTOR.FoxScript
 {
     public class ClassInstance : MemorySpace
     {
-        public ClassSymbol def; // built from which StructSymbol?
+        public ClassSymbol def; // the class this is an instance of
 
-        public ClassInstance(ClassSymbol structSym)
-            : base(structSym.Name + " instance")
+        public ClassInstance(ClassSymbol classSymbol)
+            : base(classSymbol.Name + " instance")
         {
 
-            def = structSym;
+            def = classSymbol;
         }
 
         public override string ToString()
         {
-            StringBuilder leStrBuilder = new StringBuilder();
-            leStrBuilder.Append("{");
+            StringBuilder builder = new StringBuilder();
+            builder.Append("{");
             bool first = true;
-            object obj;
+            object value;
             foreach (string fieldName in def.GetMembers().Keys)
             {
-                members.TryGetValue(fieldName, out obj);
+                members.TryGetValue(fieldName, out value);
                 if (!first)
                 {
-                    leStrBuilder.Append(", ");
+                    builder.Append(", ");
                 }
                 else
                 {
                     first = false;
                 }
-                leStrBuilder.Append(fieldName);
-                leStrBuilder.Append('=');
-                leStrBuilder.Append(obj);
+                builder.Append(fieldName);
+                builder.Append('=');
+                builder.Append(value);
             }
-            leStrBuilder.Append("}");
-            return leStrBuilder.ToString();
+            builder.Append("}");
+            return builder.ToString();
         }
     }
 }
