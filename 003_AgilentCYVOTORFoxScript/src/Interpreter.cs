@@ -442,19 +442,19 @@ namespace Agilent.CYVOTOR.FoxScript
             else if (target is MemorySpace)
             {
                 // It might be a method on a subset of memory
-                string m = "";
+                string methodName = "";
                 foreach (var child in t.Children)
                 {
                     Antlr.Runtime.Tree.BaseTree kid = (Antlr.Runtime.Tree.BaseTree)child;
                     if (kid.Type == FoxScriptLexer.FUNC)
                     {
-                        m = kid.GetChild(0).Text;
+                        methodName = kid.GetChild(0).Text;
                         break;
                     }
                 }
 
-                FunctionSymbol fs = (target as ClassInstance).def.ResolveMember(m) as FunctionSymbol;
-                if (fs == null && m=="ToDictionary")
+                FunctionSymbol fs = (target as ClassInstance).def.ResolveMember(methodName) as FunctionSymbol;
+                if (fs == null && methodName=="ToDictionary")
                 {
                     return (target as ClassInstance).ToDictionary();
                 }
@@ -487,17 +487,17 @@ namespace Agilent.CYVOTOR.FoxScript
                 // "h.GetValueList("Resistance").Length"
                 // Resolved h.GetValueList
                 // Now we need to call .Length on the result
-                ArrayList obj = new ArrayList();
+                ArrayList objectCalls = new ArrayList();
                 foreach (var child in t.Children) 
                 {
                     Antlr.Runtime.Tree.BaseTree c = (Antlr.Runtime.Tree.BaseTree)child;
                     if (c.Type == FoxScriptLexer.OBJCALL)
                     {
-                        obj.Add(c);
+                        objectCalls.Add(c);
                     }
                 }
 
-                foreach (Antlr.Runtime.Tree.BaseTree c in obj)
+                foreach (Antlr.Runtime.Tree.BaseTree c in objectCalls)
                 {
                     retVal = CallObject(retVal, c as FoxScriptAST);
                 }
