@@ -561,21 +561,21 @@ namespace Agilent.CYVOTOR.FoxScript
             int argIndex = 0;
             foreach (var arg in fs.FormalArgs.Values)
             {
-                VariableSymbol var = (VariableSymbol)arg;
+                VariableSymbol formalArg = (VariableSymbol)arg;
 
                 if (parameter == null)
                 {
-                    FoxScriptAST t1 = (FoxScriptAST)args.GetChild(argIndex);
-                    object o = null;
-                    if (t1 != null)
+                    FoxScriptAST argAST = (FoxScriptAST)args.GetChild(argIndex);
+                    object value = null;
+                    if (argAST != null)
                     {
-                        o = exec(t1);
+                        value = exec(argAST);
                     }
-                    space.AddParameter(var.Name, o);
+                    space.AddParameter(formalArg.Name, value);
                 }
                 else
                 {
-                    space.AddParameter(var.Name, parameter);
+                    space.AddParameter(formalArg.Name, parameter);
                 }
                 argIndex++;
             }
