@@ -1152,28 +1152,28 @@ namespace Agilent.CYVOTOR.FoxScript
 
         public void fieldassign(FoxScriptAST lhs, object value)
         {
-            FoxScriptAST var = (FoxScriptAST)lhs.GetChild(0);
+            FoxScriptAST owner = (FoxScriptAST)lhs.GetChild(0);
             FoxScriptAST field = (FoxScriptAST)lhs.GetChild(1);
             string name = field.Text;
 
-            object target = load(var);           
+            object target = load(owner);           
             if (!(target is ClassInstance))
             {
                 throw new Exception(lhs.Text + " is not a struct for assignment + " + field.Text);
             }
 
-            ClassInstance varsp = (ClassInstance)target;
-            Symbol mem = varsp.def.ResolveMember(name);
-            if (mem == null)
+            ClassInstance classInstance = (ClassInstance)target;
+            Symbol member = classInstance.def.ResolveMember(name);
+            if (member == null)
             {
                 throw new Exception("can't assign; "
-                                            + varsp.Name
+                                            + classInstance.Name
                                             + " has no "
                                             + name
                                             + " field");
             }
 
-            varsp.Put(name, value);
+            classInstance.Put(name, value);
         }
 
         public void arrayassign(FoxScriptAST lhs, object value)
@@ -1589,8 +1589,8 @@ namespace Agilent.CYVOTOR.FoxScript
             string name = rhs.Text;
             ClassInstance target = (ClassInstance)load(lhs);
 
-            Symbol mem = target.def.ResolveMember(name);
-            if (mem == null)
+            Symbol member = target.def.ResolveMember(name);
+            if (member == null)
             {
                 listener.Error(target.Name + " has no " + name + " field", rhs);
                 return null;
@@ -1603,7 +1603,7 @@ namespace Agilent.CYVOTOR.FoxScript
                 listener.Error(target.Name + " has no " + name + " field", rhs);
             }
 
-            if (mem.Visibility == Visibility.PRIVATE)
+            if (member.Visibility == Visibility.PRIVATE)
             {
                 throw new Exception("Cannot access private " + name + " field");
             }
