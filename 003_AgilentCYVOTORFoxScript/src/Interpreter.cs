@@ -296,21 +296,21 @@ namespace Agilent.CYVOTOR.FoxScript
             FoxScriptAST array = (FoxScriptAST)t.GetChild(0);
             FoxScriptAST index = (FoxScriptAST)array.GetChild(0);
             string name = index.Text;
-            object rv = load(array);
+            object target = load(array);
 
-            if (rv is SerializableArrayList)
+            if (target is SerializableArrayList)
             {
-                SerializableArrayList list = (SerializableArrayList)rv;
-                object o = exec(index);
+                SerializableArrayList list = (SerializableArrayList)target;
+                object indexValue = exec(index);
                 object element = null;
 
-                if (o is int)
+                if (indexValue is int)
                 {
-                    element = list[(int)o];
+                    element = list[(int)indexValue];
                 }
-                else if (o is string)
+                else if (indexValue is string)
                 {
-                    element = list[int.Parse((string)o)];
+                    element = list[int.Parse((string)indexValue)];
                 }
                 else
                 {
@@ -328,11 +328,10 @@ namespace Agilent.CYVOTOR.FoxScript
                 return element;
             }
             
-            if (rv is string)
+            if (target is string)
             {
-                string sTmp = (string)rv;
-                string sub = new string(sTmp[(int)exec(index)], 1);
-                return sub;
+                string text = (string)target;
+                return new string(text[(int)exec(index)], 1);
             }
 
             listener.PostMessage("Accessing a null array; allowing " + t.ToString());
@@ -1180,21 +1179,21 @@ namespace Agilent.CYVOTOR.FoxScript
         {
             FoxScriptAST arraydescriptor = (FoxScriptAST)lhs.GetChild(0);
             int index;
-            object o = exec((FoxScriptAST)arraydescriptor.GetChild(0));
-            if (!(o is int))
+            object indexValue = exec((FoxScriptAST)arraydescriptor.GetChild(0));
+            if (!(indexValue is int))
             {
                 string s = arraydescriptor.GetChild(0).ToString();
                 throw new Exception(s + " does not resolve to an integer");
             }
 
-            index = (int)o;
-            object l = load(arraydescriptor);
-            if (l == null || !(l is SerializableArrayList))
+            index = (int)indexValue;
+            object target = load(arraydescriptor);
+            if (target == null || !(target is SerializableArrayList))
             {
-                throw new Exception((l ?? "null") + " is not an array");
+                throw new Exception((target ?? "null") + " is not an array");
             }
 
-            SerializableArrayList list = (SerializableArrayList)l;
+            SerializableArrayList list = (SerializableArrayList)target;
             if (index > list.Count())
             {
                 string s = arraydescriptor.GetChild(0).ToString();
