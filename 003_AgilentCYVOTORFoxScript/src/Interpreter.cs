@@ -1618,33 +1618,33 @@ namespace Agilent.CYVOTOR.FoxScript
             variableExists = false;
             if (stack.Count > 0)
             {
-                MemorySpace ms = stack.Peek();
-                ms.Get(id, out variableExists);
+                MemorySpace top = stack.Peek();
+                top.Get(id, out variableExists);
 
                 if (variableExists)
                 {
-                    return ms;
+                    return top;
                 }
                 else
                 {
-                    MemorySpace[] data = stack.ToArray();
+                    MemorySpace[] spaces = stack.ToArray();
 
                     // iterate over the heirarchy of nested class instances
-                    for (int i = stack.Count, start = 0; start < i; start++)
+                    for (int count = stack.Count, i = 0; i < count; i++)
                     {
-                        if (data[start].GetType() == typeof(ClassInstance))
+                        if (spaces[i].GetType() == typeof(ClassInstance))
                         {
-                            ClassInstance ms2 = (ClassInstance)data[start];
-                            ms2.Get(id, out variableExists);
+                            ClassInstance classInstance = (ClassInstance)spaces[i];
+                            classInstance.Get(id, out variableExists);
 
-                            if (ms2.def.Resolve(id) == null)
+                            if (classInstance.def.Resolve(id) == null)
                             {
                                 break;
                             }
                             else
                             {
                                 variableExists = true;
-                                return data[start];
+                                return spaces[i];
                             }
                         }
                     }
