@@ -1679,7 +1679,7 @@ namespace Agilent.CYVOTOR.FoxScript
             string typename = null;
             bool firstChild = true;  // Ideally we could fix the grammar and not have to do this
             string arrayDimensions = "";
-            Type t1 = null;
+            Type systemType = null;
             if (type.Type == FoxScriptLexer.COMPLEX ||
                 type.Type == FoxScriptLexer.DATETIME ||
                 type.Type == FoxScriptLexer.CONTROL || type.Type == FoxScriptLexer.GUI ||
@@ -1697,13 +1697,11 @@ namespace Agilent.CYVOTOR.FoxScript
             }
             if (type.Type == FoxScriptLexer.ARRAY)
             {
-                o = new SerializableArrayList();
-                return o;
+                return new SerializableArrayList();
             }
             if (type.Type == FoxScriptLexer.DICTIONARY)
             {
-                o = new SerializableDictionary();
-                return o;
+                return new SerializableDictionary();
             }
             foreach (var node in t.Children)
             {
@@ -1729,12 +1727,12 @@ namespace Agilent.CYVOTOR.FoxScript
                 }
             }
             
-            t1 = Type.GetType(typename, false, true);
+            systemType = Type.GetType(typename, false, true);
             
-            if (t1 != null)
+            if (systemType != null)
             {
                 typename += arrayDimensions;
-                o = Activator.CreateInstance(t1);
+                o = Activator.CreateInstance(systemType);
             }
             else
             {
