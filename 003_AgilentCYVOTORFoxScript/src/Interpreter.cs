@@ -1749,15 +1749,15 @@ namespace Agilent.CYVOTOR.FoxScript
         {
             string retVal = "";
 
-            FunctionSymbol main = (FunctionSymbol) GlobalScope.Resolve(fname);
+            FunctionSymbol callback = (FunctionSymbol) GlobalScope.Resolve(fname);
 
-            if (main == null)
+            if (callback == null)
             {
                 retVal = "Callback function doesn't exist: " + fname;
             }
             else
             {
-                CallFunction(main, null, param);
+                CallFunction(callback, null, param);
             }
 
             return retVal;
