@@ -660,32 +660,32 @@ namespace Agilent.CYVOTOR.FoxScript
 
             if (func == "GetType")
             {
-                Type tt = theObject.GetType();
-                if (tt == typeof(int))
+                Type type = theObject.GetType();
+                if (type == typeof(int))
                 {
                     return "Integer";
                 }
-                else if (tt == typeof(string))
+                else if (type == typeof(string))
                 {
                     return "String";
                 }
-                else if (tt == typeof(bool))
+                else if (type == typeof(bool))
                 {
                     return "Boolean";
                 }
-                else if (tt == typeof(double))
+                else if (type == typeof(double))
                 {
                     return "Double";
                 }
-                else if (tt == typeof(Complex))
+                else if (type == typeof(Complex))
                 {
                     return "Complex";
                 }
-                else if (tt == typeof(SerializableArrayList))
+                else if (type == typeof(SerializableArrayList))
                 {
                     return "Array";
                 }
-                else if (tt == typeof(SerializableDictionary))
+                else if (type == typeof(SerializableDictionary))
                 {
                     return "Dictionary";
                 }
@@ -829,8 +829,7 @@ namespace Agilent.CYVOTOR.FoxScript
                     case "ToDouble": // conversions for strings
                         {
                             string o = (string)theObject;
-                            double d = double.Parse(o, CultureInfo.InvariantCulture);
-                            retVal = d;
+                            retVal = double.Parse(o, CultureInfo.InvariantCulture);
                             break;
                         }
                     case "ToInt":
@@ -879,8 +878,8 @@ namespace Agilent.CYVOTOR.FoxScript
                                 if (arg1 != null)
                                 {
                                     precision = exec(arg1);
-                                    int i_precision = (int)precision;
-                                    retVal = Math.Round(toBeRounded, i_precision);
+                                    int digits = (int)precision;
+                                    retVal = Math.Round(toBeRounded, digits);
                                 }
                                 else
                                 {
