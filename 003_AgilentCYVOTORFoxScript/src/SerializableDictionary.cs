@@ -56,8 +56,7 @@ namespace Agilent.CYVOTOR.FoxScript
 
         public void CheckSanitized()
         {
-            Dictionary<string, object>.ValueCollection pvc = Values;
-            foreach (object o in pvc)
+            foreach (object o in Values)
             {
                 if (o != null)
                 {
@@ -260,24 +259,24 @@ namespace Agilent.CYVOTOR.FoxScript
 
         public void WriteXml(XmlWriter writer)
         {
-            foreach (KeyValuePair<string, object> de in this)
+            foreach (KeyValuePair<string, object> entry in this)
             {
-                object value = de.Value;
+                object value = entry.Value;
                 writer.WriteStartElement("Item");
-                writer.WriteAttributeString("Key", de.Key);
-                if (de.Value == null)
+                writer.WriteAttributeString("Key", entry.Key);
+                if (entry.Value == null)
                 {
                     value = "null";
                     writer.WriteAttributeString("TypeName", value.GetType().Name);
-                    Type ValueType = value.GetType();
-                    XmlSerializer ValueSerializer = new XmlSerializer(ValueType);
-                    ValueSerializer.Serialize(writer, value);
+                    Type valueType = value.GetType();
+                    XmlSerializer valueSerializer = new XmlSerializer(valueType);
+                    valueSerializer.Serialize(writer, value);
                 }
                 else
                 {
-                    writer.WriteAttributeString("TypeName", de.Value.GetType().Name);
-                    XmlSerializer ValueSerializer = new XmlSerializer(de.Value.GetType());
-                    ValueSerializer.Serialize(writer, value);
+                    writer.WriteAttributeString("TypeName", entry.Value.GetType().Name);
+                    XmlSerializer valueSerializer = new XmlSerializer(entry.Value.GetType());
+                    valueSerializer.Serialize(writer, value);
                 }
                 writer.WriteEndElement();
             }
@@ -287,9 +286,9 @@ namespace Agilent.CYVOTOR.FoxScript
         public object Copy()
         {
             SerializableDictionary copy = new SerializableDictionary();
-            foreach (KeyValuePair<string, object> de in this)
+            foreach (KeyValuePair<string, object> entry in this)
             {
-                copy.Add(de.Key, de.Value);
+                copy.Add(entry.Key, entry.Value);
             }
             copy._ReadOnly = _ReadOnly;
             return copy;
