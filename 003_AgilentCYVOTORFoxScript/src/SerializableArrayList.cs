@@ -121,18 +121,18 @@ namespace Agilent.CYVOTOR.FoxScript
         
         public void CheckSanitized()
         {
-            for (int s = 0; s < Count(); s++)
+            for (int i = 0; i < Count(); i++)
             {
-                if (this[s] != null)
+                if (this[i] != null)
                 {
-                    Type type = this[s].GetType();
+                    Type type = this[i].GetType();
                     if (type == typeof(SerializableArrayList))
                     {
-                        CheckSanitized(this[s] as SerializableArrayList);
+                        CheckSanitized(this[i] as SerializableArrayList);
                     }
                     else if (type == typeof(SerializableDictionary))
                     {
-                        SerializableDictionary d = this[s] as SerializableDictionary;
+                        SerializableDictionary d = this[i] as SerializableDictionary;
                         d.CheckSanitized();
                     }
                     else if ((type != typeof(string)) &&
@@ -141,7 +141,7 @@ namespace Agilent.CYVOTOR.FoxScript
                         (type != typeof(Agilent.CYVOTOR.Utility.Complex)) &&
                         (type != typeof(bool)))
                     {
-                        throw new Exception(this[s].ToString() + " is not a Complex, String, Integer, Double or Boolean");
+                        throw new Exception(this[i].ToString() + " is not a Complex, String, Integer, Double or Boolean");
                     }
                 }
             }
