@@ -67,20 +67,20 @@ namespace Agilent.CYVOTOR.FoxScript
 
         public void AddBase(string baseClass)
         {
-            Symbol e = GetEnclosingScope().Resolve(baseClass);
-            if (e is ClassSymbol)
+            Symbol baseSymbol = GetEnclosingScope().Resolve(baseClass);
+            if (baseSymbol is ClassSymbol)
             {
-                m_baseClass = e as ClassSymbol;
-                foreach (Symbol s in ((ClassSymbol)e).GetMembers().Values)
+                m_baseClass = baseSymbol as ClassSymbol;
+                foreach (Symbol s in ((ClassSymbol)baseSymbol).GetMembers().Values)
                 {
                     if (s is VariableSymbol)
                     {
-                        string name = (s as VariableSymbol).Name;
+                        string name = s.Name;
                         fields.Add(name, new VariableSymbol(name));
                     }
                     else if (s is FunctionSymbol)
                     {
-                        baseFields.Add((s as FunctionSymbol).Name, s);
+                        baseFields.Add(s.Name, s);
                     }
                 }
             }
