@@ -53,7 +53,7 @@ namespace Agilent.CYVOTOR.FoxScript
             else
                 root = (FoxScriptAST)ancestor[0];
 
-            string scriptText = ((BaseTree)root).ToStringTree();
+            string scriptText = root.ToStringTree();
 
             string rootText = root.ToString();
 
@@ -86,7 +86,7 @@ namespace Agilent.CYVOTOR.FoxScript
             }
             for (int i = 0; this.Children != null && i < Children.Count; i++)
             {
-                ITree t = (ITree)Children[i];
+                ITree t = Children[i];
                 if (i > 0)
                 {
                     buf.Append(' ');
