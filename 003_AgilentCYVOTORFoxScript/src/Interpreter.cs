@@ -1256,13 +1256,13 @@ namespace Agilent.CYVOTOR.FoxScript
 
         public void switchstat(FoxScriptAST t)
         {
-            object sw = exec((FoxScriptAST)t.GetChild(0));
+            object switchValue = exec((FoxScriptAST)t.GetChild(0));
             IEnumerable<ITree> cases = t.Children.Skip(1);
-            foreach (var val in cases)
+            foreach (var caseNode in cases)
             {
-                if (sw.Equals(exec((FoxScriptAST)val)))
+                if (switchValue.Equals(exec((FoxScriptAST)caseNode)))
                 {
-                    exec((FoxScriptAST)val.GetChild(0));
+                    exec((FoxScriptAST)caseNode.GetChild(0));
                 }
             }
         }
