@@ -828,27 +828,27 @@ namespace Agilent.CYVOTOR.FoxScript
                         }
                     case "ToDouble": // conversions for strings
                         {
-                            string o = (string)theObject;
-                            retVal = double.Parse(o, CultureInfo.InvariantCulture);
+                            string text = (string)theObject;
+                            retVal = double.Parse(text, CultureInfo.InvariantCulture);
                             break;
                         }
                     case "ToInt":
                         {
-                            string o = (string)theObject;
-                            if (o.Contains('.'))
+                            string text = (string)theObject;
+                            if (text.Contains('.'))
                             {
-                                retVal = (int)float.Parse(o, CultureInfo.InvariantCulture);
+                                retVal = (int)float.Parse(text, CultureInfo.InvariantCulture);
                             }
                             else
                             {
-                                retVal = int.Parse(o, NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture);
+                                retVal = int.Parse(text, NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture);
                             }
                             break;
                         }
                     case "IsEmpty":
                         {
-                            string o = (string)theObject;
-                            if (o == null || o == "")
+                            string text = (string)theObject;
+                            if (text == null || text == "")
                             {
                                 retVal = true;
                             }
