@@ -62,18 +62,18 @@ namespace Agilent.CYVOTOR.FoxScript
             string result = "";
             try
             {
-                object PitaValue = TheInterpreter.Execute(ast);
-                if (PitaValue == null)
+                object value = TheInterpreter.Execute(ast);
+                if (value == null)
                 {
                     result = "";
                 }
-                else if (PitaValue is string)
+                else if (value is string)
                 {
-                    result = (string)PitaValue;
+                    result = (string)value;
                 }
                 else
                 {
-                    result = PitaValue.ToString();
+                    result = value.ToString();
                 }
 
             }
