@@ -93,8 +93,8 @@ namespace StartupShell
             this.Text = "MagellanShell";
             this.Load += new System.EventHandler(this.MagellanShell_Load);
             this.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.MagellanShell_KeyPress);
-            this.Resize += new System.EventHandler(this.m_FieldFoxSplashScreen_Resize);
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.m_FieldFoxSplashScreen_KeyDown);
+            this.Resize += new System.EventHandler(this.MagellanShell_Resize);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.MagellanShell_KeyDown);
             this.ResumeLayout(false);
 
         }

@@ -719,7 +719,7 @@ namespace StartupShell
             UnloadFonts();
         }
 
-        private void m_FieldFoxSplashScreen_KeyDown(object sender, KeyEventArgs e)
+        private void MagellanShell_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyValue == (int)Win32.VK.UP)
             {
@@ -738,7 +738,7 @@ namespace StartupShell
             }
         }
 
-        private void m_FieldFoxSplashScreen_Resize(object sender, EventArgs e)
+        private void MagellanShell_Resize(object sender, EventArgs e)
         {
             if (m_BackBitmap != null)
             {
