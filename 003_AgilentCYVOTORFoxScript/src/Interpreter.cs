@@ -541,13 +541,7 @@ namespace Agilent.CYVOTOR.FoxScript
                 throw new Exception("Internal error in CallFunction");
             }
 
-            if (fs.FormalArgs.Count == 0 && argCount > 0)
-            {
-                listener.Error("function " + fs.Name + " argument list mismatch");
-                currentSpace = savedSpace;
-                return null;
-            }
-            else if (fs.FormalArgs.Count != argCount)
+            if (fs.FormalArgs.Count != argCount)
             {
                 listener.Error("function " + fs.Name + " argument list mismatch");
                 currentSpace = savedSpace;
