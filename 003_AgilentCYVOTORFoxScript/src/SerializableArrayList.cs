@@ -40,7 +40,7 @@ namespace Agilent.CYVOTOR.FoxScript
                     string typeName = reader.GetAttribute("ArrayTypeName");
                     Type elementType = null; // only the types below are read back
                     reader.Read();
-                    if (elementType == null && typeName.Contains("Complex"))
+                    if (typeName.Contains("Complex"))
                     {
                         elementType = typeof(Agilent.CYVOTOR.Utility.Complex);
                     }

@@ -205,7 +205,7 @@ namespace Agilent.CYVOTOR.FoxScript
 
                     reader.Read();
 
-                    if (elementType == null && typeName.Contains("Complex"))
+                    if (typeName.Contains("Complex"))
                     {
                         elementType = typeof(Agilent.CYVOTOR.Utility.Complex);
                     }
